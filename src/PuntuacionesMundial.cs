@@ -1,0 +1,238 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class PuntuacionesMundial : MonoBehaviour
+{
+    private int[] array_puntuaciones_a_repartir;
+
+    public PuntuacionesMundial()
+    {
+        // Points by finishing position. Its 11 entries match the 11 rivals written later, and the
+        // player's slot is zeroed before they are handed out.
+        this.array_puntuaciones_a_repartir = new int[]
+        {
+            25,
+            18,
+            15,
+            10,
+            8,
+            6,
+            4,
+            2,
+            1,
+            0,
+            0
+        };
+    }
+
+    public virtual void EstablecerPuntuaciones()
+    {
+        // The circuit index selects the leader time in tiempos_primeros_puestos, so it must be in
+        // range for that array.
+        int num = PlayerPrefs.GetInt("CircuitoActualMundial");
+        int num2 = 0;
+        // Win threshold drawn at random from leader−2 to leader+1.9 s. A time at or under it wins.
+        // Above it, up to leader+2 is second, and each later second drops one place. For example,
+        // with leader 120 the range 123.5 → 4th, 10 points.
+        float num3 = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] - 2f, VariablesGlobales.tiempos_primeros_puestos[num] + 1.9f);
+        if (VariablesGlobales.tiempo_rally <= num3)
+        {
+            VariablesGlobales.posicion_player_ultima_carrera = 1;
+            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 25);
+            num2 = 0;
+        }
+        else
+        {
+            if (VariablesGlobales.tiempo_rally > num3 && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 2f)
+            {
+                VariablesGlobales.posicion_player_ultima_carrera = 2;
+                PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 18);
+                num2 = 1;
+            }
+            else
+            {
+                if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 2f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 3f)
+                {
+                    VariablesGlobales.posicion_player_ultima_carrera = 3;
+                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 15);
+                    num2 = 2;
+                }
+                else
+                {
+                    if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 3f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 4f)
+                    {
+                        VariablesGlobales.posicion_player_ultima_carrera = 4;
+                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 10);
+                        num2 = 3;
+                    }
+                    else
+                    {
+                        if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 4f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 5f)
+                        {
+                            VariablesGlobales.posicion_player_ultima_carrera = 5;
+                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 8);
+                            num2 = 4;
+                        }
+                        else
+                        {
+                            if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 5f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 6f)
+                            {
+                                VariablesGlobales.posicion_player_ultima_carrera = 6;
+                                PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 6);
+                                num2 = 5;
+                            }
+                            else
+                            {
+                                if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 6f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 7f)
+                                {
+                                    VariablesGlobales.posicion_player_ultima_carrera = 7;
+                                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 4);
+                                    num2 = 6;
+                                }
+                                else
+                                {
+                                    if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 7f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 8f)
+                                    {
+                                        VariablesGlobales.posicion_player_ultima_carrera = 8;
+                                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 2);
+                                        num2 = 7;
+                                    }
+                                    else
+                                    {
+                                        if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 8f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 9f)
+                                        {
+                                            VariablesGlobales.posicion_player_ultima_carrera = 9;
+                                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 1);
+                                            num2 = 8;
+                                        }
+                                        else
+                                        {
+                                            VariablesGlobales.posicion_player_ultima_carrera = 10;
+                                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 0);
+                                            num2 = 9;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        // Zeroes the points the player took so no rival gets them too. The player's time goes into
+        // slot 0 of the time table.
+        for (int i = 0; i < ((Array)this.array_puntuaciones_a_repartir).Length; i++)
+        {
+            if (i == num2)
+            {
+                this.array_puntuaciones_a_repartir[i] = 0;
+                VariablesGlobales.array_tiempos_players[0] = VariablesGlobales.tiempo_rally;
+            }
+        }
+
+        // Rivals 1..11 read entries 0..10 after the shuffle. Entry 0 is never moved, so rival 1
+        // always gets whatever the table holds there: 25, or 0 when the player won.
+        this.DesordenarArrayPuntuaciones();
+        for (int j = 1; j < 12; j++)
+        {
+            PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PUNTUACION_PLAYER_", j), "_CIRCUITO_"), num), this.array_puntuaciones_a_repartir[j - 1]);
+            // Each rival's time is drawn from a one-second band matching its points, so the times
+            // sort in the same order as the points. Zero-point rivals fall in leader+10 to +11.
+            if (this.array_puntuaciones_a_repartir[j - 1] == 25)
+            {
+                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num], VariablesGlobales.tiempos_primeros_puestos[num] + 2f);
+            }
+            else
+            {
+                if (this.array_puntuaciones_a_repartir[j - 1] == 18)
+                {
+                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 2f, VariablesGlobales.tiempos_primeros_puestos[num] + 3f);
+                }
+                else
+                {
+                    if (this.array_puntuaciones_a_repartir[j - 1] == 15)
+                    {
+                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 3f, VariablesGlobales.tiempos_primeros_puestos[num] + 4f);
+                    }
+                    else
+                    {
+                        if (this.array_puntuaciones_a_repartir[j - 1] == 10)
+                        {
+                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 4f, VariablesGlobales.tiempos_primeros_puestos[num] + 5f);
+                        }
+                        else
+                        {
+                            if (this.array_puntuaciones_a_repartir[j - 1] == 8)
+                            {
+                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 5f, VariablesGlobales.tiempos_primeros_puestos[num] + 6f);
+                            }
+                            else
+                            {
+                                if (this.array_puntuaciones_a_repartir[j - 1] == 6)
+                                {
+                                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 6f, VariablesGlobales.tiempos_primeros_puestos[num] + 7f);
+                                }
+                                else
+                                {
+                                    if (this.array_puntuaciones_a_repartir[j - 1] == 4)
+                                    {
+                                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 7f, VariablesGlobales.tiempos_primeros_puestos[num] + 8f);
+                                    }
+                                    else
+                                    {
+                                        if (this.array_puntuaciones_a_repartir[j - 1] == 2)
+                                        {
+                                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 8f, VariablesGlobales.tiempos_primeros_puestos[num] + 9f);
+                                        }
+                                        else
+                                        {
+                                            if (this.array_puntuaciones_a_repartir[j - 1] == 1)
+                                            {
+                                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 9f, VariablesGlobales.tiempos_primeros_puestos[num] + 10f);
+                                            }
+                                            else
+                                            {
+                                                if (this.array_puntuaciones_a_repartir[j - 1] == 0)
+                                                {
+                                                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 10f, VariablesGlobales.tiempos_primeros_puestos[num] + 11f);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        // Adds only the player's points for this circuit to the running championship total.
+        PlayerPrefs.SetInt("PuntosTotalesGlobales", PlayerPrefs.GetInt("PuntosTotalesGlobales") + PlayerPrefs.GetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", PlayerPrefs.GetInt("CircuitoActualMundial"))));
+    }
+
+    /// <summary>
+    /// Swaps each position from 10 down to 2 with a random index from 1 to 10. Positions 0 and 1
+    /// are never the loop position, and index 0 is never a target.
+    /// </summary>
+    public virtual void DesordenarArrayPuntuaciones()
+    {
+        int num = this.array_puntuaciones_a_repartir.Length - 1;
+        int num2 = default(int);
+        int num3 = default(int);
+        for (int i = num; i > 1; i--)
+        {
+            num2 = UnityEngine.Random.Range(1, 11);
+            num3 = this.array_puntuaciones_a_repartir[i];
+            this.array_puntuaciones_a_repartir[i] = this.array_puntuaciones_a_repartir[num2];
+            this.array_puntuaciones_a_repartir[num2] = num3;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
