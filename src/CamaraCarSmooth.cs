@@ -66,6 +66,7 @@ public class CamaraCarSmooth : MonoBehaviour {
     public void FixedUpdate () {
 		
 		// Obtenemos la velocidad del coche 
+        if (this.target == null) return;
         velocidad_rigidbody_target = this.target.rigidbody.velocity.magnitude;		
 		
 	}
@@ -76,6 +77,8 @@ public class CamaraCarSmooth : MonoBehaviour {
     // La camara no antes de que todas las otras actualizadoras se ejecuten
     public void LateUpdate () {
 
+        // Sin objetivo (SetTarget(null)) la camara se queda donde esta.
+        if (this.target == null) return;
 
 
 
@@ -88,9 +91,9 @@ public class CamaraCarSmooth : MonoBehaviour {
 
         // UTILIZANDO LERP
 
-            this.aux = (diferencia_angulos_camara_target * Time.deltaTime * 100) * this.smooth_rotacion;
+            this.aux = (Mathf.Abs(diferencia_angulos_camara_target) * Time.deltaTime * 100) * this.smooth_rotacion;
 
-            // Lerp clamps aux to 0..1; a negative angle difference gives 0 and no turn that frame.
+            // Lerp clamps aux to 0..1; the difference counts whichever way the car turns.
             // Example: diff 10, deltaTime 0.02, smooth 0.05 gives 10*0.02*100*0.05 = 1, a full
             // snap.
             this.transform.rotation = Quaternion.Lerp(this.transform.rotation, this.target.transform.rotation, aux);
@@ -110,6 +113,18 @@ public class CamaraCarSmooth : MonoBehaviour {
 
         return alpha;
     }
+	
+	public void SetAltura (float a) {
+		this.altura = a;
+	}
+
+	public void SetDistancia (float d) {
+		this.distancia = d;
+	}
+
+	public void SetTarget (Transform t) {
+		this.target = t == null ? null : t.gameObject;
+	}
 	
 	public void Main () {}
 }

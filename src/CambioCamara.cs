@@ -10,7 +10,7 @@ public class CambioCamara : MonoBehaviour {
     private bool boton_cambio_camara_pulsado;
     private int estado_camara;
 	
-	private CarSmoothFollow script_camara_exterior;
+	private CamaraCarSmooth script_camara_exterior;
     private GameObject camara_exterior;
 	
 
@@ -33,9 +33,9 @@ public class CambioCamara : MonoBehaviour {
 	public void Start () {
 		
 		camara_exterior.SetActive (true);
-		// Needs "CamaraExterior" to have a CarSmoothFollow; Awake found the object while it was
+		// Needs "CamaraExterior" to have a CamaraCarSmooth; Awake found the object while it was
 		// active, since Find skips inactive objects.
-		this.script_camara_exterior = camara_exterior.GetComponent (typeof (CarSmoothFollow)) as CarSmoothFollow;
+		this.script_camara_exterior = camara_exterior.GetComponent (typeof (CamaraCarSmooth)) as CamaraCarSmooth;
 		this.estado_camara = 0;
         //  Movemos la camara a su posicion inicial
 		this.script_camara_exterior.SetAltura (0.8f);

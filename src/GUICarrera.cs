@@ -24,7 +24,7 @@ public class GUICarrera : MonoBehaviour {
 
 	private GameObject objeto_gamelogic;
 
-	private am script_cronometro;
+	private CronometroCarrera script_cronometro;
 	private GameLogic script_gamelogic;
 	private CambioCamara script_cambio_camara;
 
@@ -58,7 +58,7 @@ public class GUICarrera : MonoBehaviour {
 
 		player=GameObject.FindGameObjectWithTag("Player");
 
-		script_cronometro=objeto_gamelogic.GetComponent<am>();
+		script_cronometro=objeto_gamelogic.GetComponent<CronometroCarrera>();
 		script_gamelogic=objeto_gamelogic.GetComponent<GameLogic>();
 		script_cambio_camara=objeto_gamelogic.GetComponent<CambioCamara>();
 

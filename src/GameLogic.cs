@@ -9,13 +9,13 @@ public class GameLogic : MonoBehaviour
 
     private GUIModoDrifting script_modo_drifting;
 
-    private am script_cronometro;
+    private CronometroCarrera script_cronometro;
 
     private GestionarSalida script_gestionar_salida;
 
     private EfectosCoche script_efectos_coche;
 
-    private CarSmoothFollow script_camara_exterior;
+    private CamaraCarSmooth script_camara_exterior;
 
     private ControlSentidoVehiculo script_control_sentido_vehiculo;
 
@@ -101,9 +101,9 @@ public class GameLogic : MonoBehaviour
     {
         this.script_informacion_gui_carrera = (GUICarrera)this.GetComponent(typeof(GUICarrera));
         this.script_modo_drifting = (GUIModoDrifting)this.GetComponent(typeof(GUIModoDrifting));
-        this.script_cronometro = (am)this.GetComponent(typeof(am));
+        this.script_cronometro = (CronometroCarrera)this.GetComponent(typeof(CronometroCarrera));
         this.script_gestionar_salida = (GestionarSalida)this.GetComponent(typeof(GestionarSalida));
-        this.script_camara_exterior = (CarSmoothFollow)GameObject.Find("CamaraExterior").GetComponent(typeof(CarSmoothFollow));
+        this.script_camara_exterior = (CamaraCarSmooth)GameObject.Find("CamaraExterior").GetComponent(typeof(CamaraCarSmooth));
         this.script_puntuaciones_mundial = (PuntuacionesMundial)this.GetComponent(typeof(PuntuacionesMundial));
         VariablesGlobales.reproducir_musica = false;
         GameLogic.variable_contador = 0;
