@@ -57,5 +57,7 @@ public class EscenaAlertaBorrarDatos : UnityEngine.MonoBehaviour
     public virtual void AjustarGUI()
     {
         titulo.text = TextoJuego.comenzar_nuevo_campeonato_de_rally;
+        guitext_boton_yes.text = TextoJuego.boton_si_reiniciar_campeonato_de_rally;
+        guitext_boton_not.text = TextoJuego.boton_no_reiniciar_campeonato_de_rally;
     }
 }

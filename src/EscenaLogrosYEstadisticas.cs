@@ -1,6 +1,6 @@
 /// <summary>
-/// Statistics screen. AjustarGUI fills only the championships-won value from PlayerPrefs; every
-/// other field keeps its scene text.
+/// Statistics screen. AjustarGUI fills the championships-won and total-points values from
+/// PlayerPrefs; every other field keeps its scene text.
 /// </summary>
 public class EscenaLogrosYEstadisticas : UnityEngine.MonoBehaviour
 {
@@ -35,5 +35,6 @@ public class EscenaLogrosYEstadisticas : UnityEngine.MonoBehaviour
     {
         // A missing key reads as 0.
         guitext_datos_campeonatos_ganados.text = UnityEngine.PlayerPrefs.GetInt("CampeonatosGanados").ToString();
+        guitext_datos_total_puntos_conseguidos.text = UnityEngine.PlayerPrefs.GetInt("PuntosTotalesGlobales").ToString();
     }
 }

@@ -52,6 +52,7 @@ public class EscenaOpciones : MonoBehaviour
                 }
                 else if (boton_options_racing.HitTest(input_position))
                 {
+                    boton_options_racing_pulsado = true;
                 }
             }
         }

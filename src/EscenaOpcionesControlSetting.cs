@@ -81,6 +81,7 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
                 }
                 else if (boton_control_acelerometro.HitTest(input_position))
                 {
+                    boton_control_acelerometro_pulsado = true;
                 }
             }
         }

@@ -143,7 +143,7 @@ public class EscenaSeleccionRankingPruebaDrifting : MonoBehaviour {
 	//  Ajustamos la GUI segun el idioma seleccionado
 	public void AjustarGUI ()	{ 
 		
- 		titulo.text = TextoJuego.seleccionar_circuito_prueba_drift;
+ 		titulo.text = TextoJuego.seleccionar_ranking_prueba_drift;
 	}
 	
 	

@@ -19,5 +19,8 @@ public class MaterialesCoche : MonoBehaviour {
 	}
 	
 	public void EstablecerMateriales(int m) {
+		carroceria.renderer.material = array_materiales[m];
+		aleron_delantero.renderer.material = array_materiales[m];
+		aleron_trasero.renderer.material = array_materiales[m];
 	}
 }

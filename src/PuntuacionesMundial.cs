@@ -133,8 +133,7 @@ public class PuntuacionesMundial : MonoBehaviour
             }
         }
 
-        // Rivals 1..11 read entries 0..10 after the shuffle. Entry 0 is never moved, so rival 1
-        // always gets whatever the table holds there: 25, or 0 when the player won.
+        // Rivals 1..11 read entries 0..10 after the shuffle.
         this.DesordenarArrayPuntuaciones();
         for (int j = 1; j < 12; j++)
         {
@@ -215,8 +214,8 @@ public class PuntuacionesMundial : MonoBehaviour
     }
 
     /// <summary>
-    /// Swaps each position from 10 down to 2 with a random index from 1 to 10. Positions 0 and 1
-    /// are never the loop position, and index 0 is never a target.
+    /// Swaps each position from 10 down to 2 with a random index from 0 to 10. Positions 0 and 1
+    /// are never the loop position, but any index can be a target.
     /// </summary>
     public virtual void DesordenarArrayPuntuaciones()
     {
@@ -225,7 +224,7 @@ public class PuntuacionesMundial : MonoBehaviour
         int num3 = default(int);
         for (int i = num; i > 1; i--)
         {
-            num2 = UnityEngine.Random.Range(1, 11);
+            num2 = UnityEngine.Random.Range(0, 11);
             num3 = this.array_puntuaciones_a_repartir[i];
             this.array_puntuaciones_a_repartir[i] = this.array_puntuaciones_a_repartir[num2];
             this.array_puntuaciones_a_repartir[num2] = num3;

@@ -90,11 +90,11 @@ public class VariablesGlobales : MonoBehaviour
 		PlayerPrefs.SetInt("BotonContinuarMundialActivado",0);
 
 		string clave=null;
-   		// 12 positions by 18 circuits clears 216 keys, from PUNTUACION_PLAYER_0_CIRCUITO_0 to
-   		// PUNTUACION_PLAYER_11_CIRCUITO_17.
+   		// 12 positions by 24 circuits clears 288 keys, from PUNTUACION_PLAYER_0_CIRCUITO_0 to
+   		// PUNTUACION_PLAYER_11_CIRCUITO_23.
    		for(int puestos=0;puestos<12;puestos++)
 			  {
-			  for(int contador=0;contador<18;contador++)
+			  for(int contador=0;contador<24;contador++)
 					{
 					clave="PUNTUACION_PLAYER_"+puestos+"_CIRCUITO_"+contador;
 					PlayerPrefs.SetInt(clave,0);
