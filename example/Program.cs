@@ -1,0 +1,23 @@
+// The game's start: the engine's first scene, then one command a line from standard input.
+using System;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "es") Application.systemLanguage = SystemLanguage.Spanish;
+        Escenas.Arrancar();
+        string linea;
+        while (!MotorJuego.SalidaPedida && (linea = Console.ReadLine()) != null)
+        {
+            try { Anfitrion.Ejecutar(linea, Console.Out); }
+            catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is IndexOutOfRangeException || ex is NullReferenceException)
+            {
+                Console.WriteLine("error: " + ex.Message);
+            }
+        }
+        if (MotorJuego.SalidaPedida) Console.WriteLine("quit");
+        return 0;
+    }
+}
