@@ -49,12 +49,13 @@ public static class Anfitrion
         Esperar(1);
     }
 
-    /// <summary>A finger stays on the object for that long.</summary>
-    public static void Mantener(string nombre, float segundos)
+    /// <summary>A finger stays on each object (names joined by '+') for that long.</summary>
+    public static void Mantener(string nombres, float segundos)
     {
-        Fotograma(Toque(nombre, TouchPhase.Began));
-        for (int i = 1; i < Mathf.RoundToInt(segundos / PASO) && !MotorJuego.SalidaPedida; i++) Fotograma(Toque(nombre, TouchPhase.Stationary));
-        Fotograma(Toque(nombre, TouchPhase.Ended));
+        string[] n = nombres.Split('+');
+        Fotograma(n.Select(x => Toque(x, TouchPhase.Began)).ToArray());
+        for (int i = 1; i < Mathf.RoundToInt(segundos / PASO) && !MotorJuego.SalidaPedida; i++) Fotograma(n.Select(x => Toque(x, TouchPhase.Stationary)).ToArray());
+        Fotograma(n.Select(x => Toque(x, TouchPhase.Ended)).ToArray());
     }
 
     public static void Tecla(KeyCode tecla)
@@ -62,6 +63,7 @@ public static class Anfitrion
         Input.teclas.Add(tecla);
         MotorJuego.Fotograma(PASO);
         Input.teclas.Remove(tecla);
+        MotorJuego.Fotograma(PASO);
     }
 
     private static GameObject Coche() { return GameObject.FindGameObjectWithTag("Player"); }

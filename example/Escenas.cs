@@ -77,6 +77,8 @@ public static class Escenas
         }
         if (con_barra.Contains(nombre)) Principal("barra_menu", typeof(BarraMenu));
         if (tabla.TryGetValue(nombre, out Type escena)) Principal(escena.Name, escena);
+        // The gearbox screen of a rally game edits the rally settings.
+        if (nombre == "ESCENA_REGLAJES_CAJA_CAMBIOS") GameObject.Find(escena.Name).GetComponent<EscenaReglajesCajaCambios>().tipo_reglajes = TipoReglajes.Rally;
         else if (EsEtapa(nombre)) Etapa(nombre.StartsWith("CIRCUITO_DRIFT_"));
     }
 
