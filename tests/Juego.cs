@@ -2,6 +2,8 @@
 // host's own scene table, and runs one at a time (the engine is one static world). A test fails
 // when a script logged an error during its run.
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,11 +17,16 @@ using Xunit;
 
 public abstract class Juego : IDisposable
 {
+    // The game's own statics as a new process starts them: they outlive scenes, as in the engine.
+    private static readonly Dictionary<FieldInfo, object> estaticos = typeof(VariablesGlobales).Assembly.GetTypes()
+        .Where(t => t.Namespace == null).SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => Copia(f.GetValue(null)));
+
+    private static object Copia(object v) { return v is System.Array a ? a.Clone() : v; }
+
     protected Juego()
     {
-        // The game's own statics outlive scenes, as in the engine: a new process starts them anew.
-        foreach (Type t in typeof(VariablesGlobales).Assembly.GetTypes().Where(t => t.Namespace == null && t.TypeInitializer != null))
-            t.TypeInitializer.Invoke(null, null);
+        foreach (var e in estaticos) e.Key.SetValue(null, Copia(e.Value));
         Application.systemLanguage = SystemLanguage.English;
         Escenas.Arrancar();
         UnityEngine.Random.seed = 7;
