@@ -54,6 +54,14 @@ public abstract class Juego : IDisposable
 
     protected static string Texto(string objeto) { return Anfitrion.Objeto(objeto).guiText.text; }
 
+    /// <summary>The checkout's top folder.</summary>
+    public static string Raiz()
+    {
+        string raiz = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(raiz, "stubs"))) raiz = Path.GetDirectoryName(raiz);
+        return raiz;
+    }
+
     protected static string Escena { get { return Application.loadedLevelName; } }
 
     protected static T Script<T>(string objeto) where T : Component { return Anfitrion.Objeto(objeto).GetComponent<T>(); }
@@ -70,9 +78,7 @@ public sealed class ServidorRanking : IDisposable
         l.Start();
         int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
-        string raiz = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(raiz, "stubs"))) raiz = Path.GetDirectoryName(raiz);
-        proceso = Process.Start(new ProcessStartInfo("python3", Path.Combine(raiz, "stubs", "ranking_server.py") + " " + puerto) { UseShellExecute = false });
+        proceso = Process.Start(new ProcessStartInfo("python3", Path.Combine(Juego.Raiz(), "stubs", "ranking_server.py") + " " + puerto) { UseShellExecute = false });
         for (int i = 0; i < 100; i++)
         {
             try { using (new TcpClient("127.0.0.1", puerto)) break; }
