@@ -8,13 +8,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
-        public Vector3 centerOfMass;
         public float drag;
-        public float angularDrag;
-        public float mass = 1;
-        public bool isKinematic;
-        public void AddForce(Vector3 fuerza) { velocity += fuerza / mass * Time.fixedDeltaTime; }
     }
 
     public class Collider : Component
@@ -33,29 +27,20 @@ namespace UnityEngine
     public struct WheelHit
     {
         public Collider collider;
-        public Vector3 point;
-        public Vector3 normal;
-        public float force;
-        public float forwardSlip;
         public float sidewaysSlip;
     }
 
     public class WheelCollider : Collider
     {
-        public float radius = 0.4f;
-        public float suspensionDistance = 0.2f;
-        public float mass = 1;
         public float steerAngle;
         public float motorTorque;
         public float brakeTorque;
-        public float rpm;
         public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { extremumSlip = 1, extremumValue = 20000, asymptoteSlip = 2, asymptoteValue = 10000, stiffness = 1 };
         public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { extremumSlip = 1, extremumValue = 20000, asymptoteSlip = 2, asymptoteValue = 10000, stiffness = 1 };
 
         /// <summary>The ground contact, set by the host.</summary>
         public bool en_suelo;
         public WheelHit contacto;
-        public bool isGrounded { get { return en_suelo; } }
 
         public bool GetGroundHit(out WheelHit hit)
         {
@@ -67,14 +52,12 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-        public Texture mainTexture;
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public Material material = new Material();
-        public bool castShadows, receiveShadows;
     }
 
     public class MeshRenderer : Renderer { }
@@ -82,8 +65,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public Rect pixelRect = new Rect(0, 0, 1280, 720);
-        public float orthographicSize = 5, farClipPlane = 1000, nearClipPlane = 0.3f, fieldOfView = 60, depth;
-        public bool orthographic;
+        public float orthographicSize = 5, farClipPlane = 1000, nearClipPlane = 0.3f;
         public static Camera main { get { return (Camera)FindObjectOfType(typeof(Camera)); } }
     }
 
@@ -111,7 +93,6 @@ namespace UnityEngine
     {
         public bool enableEmission = true;
         public float startSpeed = 5;
-        public float emissionRate = 10;
         public bool isPlaying { get { return enableEmission; } }
         public void Play() { enableEmission = true; }
         public void Stop() { enableEmission = false; }
@@ -139,26 +120,22 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, loop, playOnAwake = true;
+        public bool mute, loop;
         public float volume = 1, pitch = 1;
         public AudioRolloffMode rolloffMode;
         private bool sonando;
         private float inicio;
-        /// <summary>How many times a clip was started, for the host to read.</summary>
-        public int reproducciones;
 
         public bool isPlaying { get { return sonando && clip != null && (loop || Time.time - inicio < clip.length); } }
-        public void Play() { sonando = true; inicio = Time.time; reproducciones++; }
+        public void Play() { sonando = true; inicio = Time.time; }
         public void Stop() { sonando = false; }
-        public void Pause() { sonando = false; }
         public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
-        public void PlayOneShot(AudioClip c, float escala) { reproducciones++; }
+        public void PlayOneShot(AudioClip c, float escala) { }
     }
 
     public static class AudioListener
     {
         public static float volume = 1;
-        public static bool pause;
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -19,7 +19,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -38,7 +37,6 @@ namespace UnityEngine
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int i) { return touches[i]; }
         public static bool GetKey(KeyCode tecla) { return teclas.Contains(tecla); }
-        public static bool GetKeyDown(KeyCode tecla) { return teclas.Contains(tecla); }
 
         internal static void Reiniciar()
         {
@@ -80,8 +78,6 @@ namespace UnityEngine
         public static void SetInt(string clave, int v) { valores[clave] = v; }
         public static void SetFloat(string clave, float v) { valores[clave] = v; }
         public static void SetString(string clave, string v) { valores[clave] = v; }
-        public static bool HasKey(string clave) { return valores.ContainsKey(clave); }
-        public static void DeleteKey(string clave) { valores.Remove(clave); }
         public static void DeleteAll() { valores.Clear(); }
         public static void Save() { }
     }
@@ -91,7 +87,6 @@ namespace UnityEngine
         public static readonly List<string> mensajes = new List<string>();
         public static void Log(object mensaje) { mensajes.Add(Convert.ToString(mensaje)); }
         public static void Log(object mensaje, Object contexto) { Log(mensaje); }
-        public static void LogError(object mensaje) { MotorJuego.Errores.Add(Convert.ToString(mensaje)); }
     }
 
     public static class Resources
@@ -115,7 +110,6 @@ namespace UnityEngine
         public static TouchScreenKeyboard ultimo;
         public string text = "";
         public bool active = true;
-        public bool done;
 
         public static TouchScreenKeyboard Open(string texto, TouchScreenKeyboardType tipo, bool autocorreccion, bool multilinea, bool seguro, bool alerta)
         {

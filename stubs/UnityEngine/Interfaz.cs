@@ -31,8 +31,6 @@ namespace UnityEngine
         public string text = "";
         public Vector2 pixelOffset;
         public int fontSize;
-        public TextAnchor anchor;
-        public TextAlignment alignment;
         public Material material = new Material();
         public GUIText() { color = Color.white; }
     }
@@ -50,7 +48,6 @@ namespace UnityEngine
     }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum TextAlignment { Left, Center, Right }
 
     public class RectOffset { public int left, right, top, bottom; }
     public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
@@ -60,10 +57,8 @@ namespace UnityEngine
         public int fontSize;
         public TextAnchor alignment;
         public RectOffset margin = new RectOffset();
-        public RectOffset padding = new RectOffset();
         public GUIStyleState normal = new GUIStyleState();
         public float fixedWidth, fixedHeight;
-        public bool wordWrap;
     }
 
     public class GUISkin : Object
@@ -71,7 +66,6 @@ namespace UnityEngine
         public GUIStyle label = new GUIStyle();
         public GUIStyle textField = new GUIStyle();
         public GUIStyle button = new GUIStyle();
-        public GUIStyle box = new GUIStyle();
         public GUIStyle horizontalSlider = new GUIStyle();
         public GUIStyle horizontalSliderThumb = new GUIStyle();
     }

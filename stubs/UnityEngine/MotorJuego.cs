@@ -266,8 +266,6 @@ namespace UnityEngine
             return c.control;
         }
 
-        internal static void PararCorrutinas(MonoBehaviour m) { corrutinas.RemoveAll(r => r.dueno == m); }
-
         private static void ReanudarCorrutinas()
         {
             foreach (Corrutina c in corrutinas.ToList())
@@ -342,7 +340,7 @@ namespace UnityEngine
         {
             bool prefab = construyendo_prefab;
             construyendo_prefab = false;
-            GameObject n = new GameObject(padre == null && g.prefab ? g.name + "(Clone)" : g.name) { tag = g.tag, layer = g.layer, activo = g.activo };
+            GameObject n = new GameObject(padre == null && g.prefab ? g.name + "(Clone)" : g.name) { tag = g.tag, activo = g.activo };
             construyendo_prefab = prefab;
             mapa[g] = n;
             mapa[g.transform] = n.transform;

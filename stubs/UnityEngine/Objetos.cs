@@ -57,7 +57,6 @@ namespace UnityEngine
         internal bool conservar;
         internal bool prefab;
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string nombre)
@@ -88,10 +87,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type tipo) { return componentes.FirstOrDefault(c => tipo.IsInstanceOfType(c) && !c.destruido); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-        public Component GetComponentInChildren(Type tipo)
-        {
-            return GetComponent(tipo) ?? transform.hijos.Select(h => h.gameObject.GetComponentInChildren(tipo)).FirstOrDefault(c => c != null);
-        }
         public Component[] GetComponentsInChildren(Type tipo)
         {
             return new[] { this }.Concat(transform.Descendientes().Select(t => t.gameObject)).SelectMany(g => g.componentes).Where(c => tipo.IsInstanceOfType(c) && !c.destruido).ToArray();
@@ -115,11 +110,9 @@ namespace UnityEngine
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
         public static GameObject Find(string nombre) { return MotorJuego.ObjetosActivos().FirstOrDefault(g => g.name == nombre); }
         public static GameObject FindGameObjectWithTag(string tag) { return MotorJuego.ObjetosActivos().FirstOrDefault(g => g.tag == tag); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return MotorJuego.ObjetosActivos().Where(g => g.tag == tag).ToArray(); }
     }
 
@@ -134,7 +127,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type tipo) { return go.GetComponent(tipo); }
         public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-        public Component GetComponentInChildren(Type tipo) { return go.GetComponentInChildren(tipo); }
         public Component[] GetComponentsInChildren(Type tipo) { return go.GetComponentsInChildren(tipo); }
 
         public GUIText guiText { get { return go.guiText; } }
@@ -145,7 +137,6 @@ namespace UnityEngine
         public Camera camera { get { return go.camera; } }
         public Renderer renderer { get { return go.renderer; } }
         public Collider collider { get { return go.collider; } }
-        public ParticleSystem particleSystem { get { return go.particleSystem; } }
     }
 
     public class Behaviour : Component
@@ -177,8 +168,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator rutina) { return MotorJuego.IniciarCorrutina(this, rutina); }
         public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
-        public void StopAllCoroutines() { MotorJuego.PararCorrutinas(this); }
-        public static void print(object mensaje) { Debug.Log(mensaje); }
     }
 
     public class Transform : Component, IEnumerable
@@ -205,9 +194,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return padre == null ? this : padre.root; } }
-        public int childCount { get { return hijos.Count; } }
-        public Transform GetChild(int i) { return hijos[i]; }
-        public Transform Find(string nombre) { return hijos.FirstOrDefault(h => h.name == nombre); }
         public IEnumerator GetEnumerator() { return hijos.ToList().GetEnumerator(); }
         internal IEnumerable<Transform> Descendientes() { return hijos.SelectMany(h => new[] { h }.Concat(h.Descendientes())); }
 
@@ -226,10 +212,8 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -238,10 +222,5 @@ namespace UnityEngine
             Vector3 s = lossyScale;
             return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform objetivo) { rotation = Quaternion.LookRotation(objetivo.position - position); }
     }
 }
