@@ -170,7 +170,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform padre;
         internal readonly List<Transform> hijos = new List<Transform>();
@@ -194,7 +194,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return padre == null ? this : padre.root; } }
-        public IEnumerator GetEnumerator() { return hijos.ToList().GetEnumerator(); }
         internal IEnumerable<Transform> Descendientes() { return hijos.SelectMany(h => new[] { h }.Concat(h.Descendientes())); }
 
         public Vector3 lossyScale { get { return padre == null ? localScale : Vector3.Scale(padre.lossyScale, localScale); } }
