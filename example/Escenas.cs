@@ -65,7 +65,7 @@ public static class Escenas
         MotorJuego.CargarEscena(PRIMERA);
     }
 
-    public static bool EsEtapa(string nombre) { return nombre.StartsWith("RALLY_") || nombre.StartsWith("CIRCUITO_DRIFT_"); }
+    private static bool EsEtapa(string nombre) { return nombre.StartsWith("RALLY_") || nombre.StartsWith("CIRCUITO_DRIFT_"); }
 
     public static void Construir(string nombre)
     {
@@ -77,18 +77,17 @@ public static class Escenas
         }
         if (con_barra.Contains(nombre)) Principal("barra_menu", typeof(BarraMenu));
         if (tabla.TryGetValue(nombre, out Type escena)) Principal(escena.Name, escena);
+        else if (EsEtapa(nombre)) Etapa(nombre.StartsWith("CIRCUITO_DRIFT_"));
         // The gearbox screen of a rally game edits the rally settings.
         if (nombre == "ESCENA_REGLAJES_CAJA_CAMBIOS") GameObject.Find(escena.Name).GetComponent<EscenaReglajesCajaCambios>().tipo_reglajes = TipoReglajes.Rally;
-        else if (EsEtapa(nombre)) Etapa(nombre.StartsWith("CIRCUITO_DRIFT_"));
     }
 
     // The scene's main object: its script and an AudioSource with a short clip.
-    private static GameObject Principal(string nombre, params Type[] scripts)
+    private static void Principal(string nombre, params Type[] scripts)
     {
         GameObject g = new GameObject(nombre);
         g.AddComponent<AudioSource>().clip = new AudioClip { name = "clip_" + nombre };
         foreach (Type t in scripts) Rellenar(g.AddComponent(t));
-        return g;
     }
 
     private static void Etapa(bool drift)
@@ -103,7 +102,7 @@ public static class Escenas
         GameObject luz = new GameObject("Luz_1");
         luz.AddComponent<Light>();
         Rellenar(luz.AddComponent<ConfiguracionRenderSetting>());
-        Rellenar(new GameObject("ControlFRENO_MANO").AddComponent<GUITexture>());
+        new GameObject("ControlFRENO_MANO").AddComponent<GUITexture>();
         GameObject controles = new GameObject("Controles");
         Rellenar(controles.AddComponent<Controles>(), "boton_freno_mano", "ControlFRENO_MANO");
         HUDAnalogico hud = new GameObject("HUDAnalogico").AddComponent<HUDAnalogico>();
