@@ -199,18 +199,14 @@ public class ReglasCarreraTests : Juego
         Assert.Equal("ESCENA_SELECCION_PRUEBA_CRONOMETRADA", Escena);
         Assert.Equal(2, VariablesGlobales.coche_seleccionado);
 
-        // The lite version locks them whatever the experience. Juego's reset does not restore statics: put it back.
+        // The lite version locks them whatever the experience (Juego restores the version for the next test).
         VariablesGlobales.version = "Version_LITE";
-        try
-        {
-            PlayerPrefs.SetInt("EXP", 60000);
-            Abrir("ESCENA_SELECCION_COCHE");
-            Orden("tap boton_flecha_izquierda");
-            Assert.Equal("60000 EXP UNLOCK", Texto("texto_desbloqueo"));
-            Orden("tap boton_iniciar_carrera");
-            Assert.Equal("ESCENA_SELECCION_COCHE", Escena);
-        }
-        finally { VariablesGlobales.version = "Version_COMPLETA"; }
+        PlayerPrefs.SetInt("EXP", 60000);
+        Abrir("ESCENA_SELECCION_COCHE");
+        Orden("tap boton_flecha_izquierda");
+        Assert.Equal("60000 EXP UNLOCK", Texto("texto_desbloqueo"));
+        Orden("tap boton_iniciar_carrera");
+        Assert.Equal("ESCENA_SELECCION_COCHE", Escena);
     }
 
     [Fact]
