@@ -161,7 +161,7 @@ namespace UnityEngine
 
         internal static void Activado(GameObject g)
         {
-            foreach (GameObject h in new[] { g }.Concat(g.transform.Descendientes().Select(t => t.gameObject)).Where(x => x.activeInHierarchy).ToList())
+            foreach (GameObject h in g.transform.Arbol().Where(x => x.activeInHierarchy).ToList())
                 foreach (Component c in h.componentes.ToList())
                 {
                     if (c is MonoBehaviour m && m.despierto) { if (m.enabled) Llamar(m, "OnEnable"); }
@@ -172,7 +172,7 @@ namespace UnityEngine
 
         internal static void Desactivado(GameObject g)
         {
-            foreach (GameObject h in new[] { g }.Concat(g.transform.Descendientes().Select(t => t.gameObject)).ToList())
+            foreach (GameObject h in g.transform.Arbol().ToList())
             {
                 corrutinas.RemoveAll(r => r.dueno.go == h);
                 foreach (MonoBehaviour m in h.componentes.OfType<MonoBehaviour>().ToList())
@@ -196,7 +196,7 @@ namespace UnityEngine
 
         private static void Quitar(GameObject g)
         {
-            foreach (GameObject h in new[] { g }.Concat(g.transform.Descendientes().Select(t => t.gameObject)).ToList())
+            foreach (GameObject h in g.transform.Arbol().ToList())
             {
                 h.destruido = true;
                 foreach (Component c in h.componentes) c.destruido = true;

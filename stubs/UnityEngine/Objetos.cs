@@ -89,7 +89,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
         public Component[] GetComponentsInChildren(Type tipo)
         {
-            return new[] { this }.Concat(transform.Descendientes().Select(t => t.gameObject)).SelectMany(g => g.componentes).Where(c => tipo.IsInstanceOfType(c) && !c.destruido).ToArray();
+            return transform.Arbol().SelectMany(g => g.componentes).Where(c => tipo.IsInstanceOfType(c) && !c.destruido).ToArray();
         }
 
         public Component AddComponent(Type tipo)
@@ -195,6 +195,8 @@ namespace UnityEngine
 
         public Transform root { get { return padre == null ? this : padre.root; } }
         internal IEnumerable<Transform> Descendientes() { return hijos.SelectMany(h => new[] { h }.Concat(h.Descendientes())); }
+        /// <summary>This object and every one below it.</summary>
+        internal IEnumerable<GameObject> Arbol() { return new[] { gameObject }.Concat(Descendientes().Select(t => t.gameObject)); }
 
         public Vector3 lossyScale { get { return padre == null ? localScale : Vector3.Scale(padre.lossyScale, localScale); } }
 
