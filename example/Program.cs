@@ -1,4 +1,6 @@
-// The game's start: the engine's first scene, then one command a line from standard input.
+// The game's start: the engine's first scene, then one command a line from standard input. The first
+// argument names the file that keeps the PlayerPrefs between runs; they are written when the game
+// quits or the input ends.
 using System;
 using UnityEngine;
 
@@ -7,6 +9,7 @@ public static class Program
     public static int Main(string[] args)
     {
         if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "es") Application.systemLanguage = SystemLanguage.Spanish;
+        if (args.Length > 0) PlayerPrefs.archivo = args[0];
         Escenas.Arrancar();
         string linea;
         while (!MotorJuego.SalidaPedida && (linea = Console.ReadLine()) != null)
@@ -17,6 +20,7 @@ public static class Program
                 Console.WriteLine("error: " + ex.Message);
             }
         }
+        PlayerPrefs.Save();
         if (MotorJuego.SalidaPedida) Console.WriteLine("quit");
         return 0;
     }

@@ -1,8 +1,11 @@
 // Stand-in for the game engine's services (UnityEngine): time, touches and keys given by the host for
-// each frame, the screen size, scene loading and quitting, PlayerPrefs kept while the process runs,
-// the console log, the prefabs that Resources hands out and the on-screen keyboard.
+// each frame, the screen size, scene loading and quitting, PlayerPrefs (kept in the file the host
+// names, else while the process runs), the console log, the prefabs that Resources hands out and the
+// on-screen keyboard.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -79,7 +82,30 @@ namespace UnityEngine
         public static void SetFloat(string clave, float v) { valores[clave] = v; }
         public static void SetString(string clave, string v) { valores[clave] = v; }
         public static void DeleteAll() { valores.Clear(); }
-        public static void Save() { }
+
+        /// <summary>The file that keeps them between runs, named by the host's start; none in the tests.</summary>
+        public static string archivo;
+
+        /// <summary>Engine start: the values saved in the file, one a line as type, key and value.</summary>
+        internal static void Cargar()
+        {
+            DeleteAll();
+            if (archivo == null || !File.Exists(archivo)) return;
+            foreach (string linea in File.ReadAllLines(archivo))
+            {
+                string[] p = linea.Split('\t', 3);
+                if (p[0] == "int") SetInt(p[1], int.Parse(p[2], CultureInfo.InvariantCulture));
+                else if (p[0] == "float") SetFloat(p[1], float.Parse(p[2], CultureInfo.InvariantCulture));
+                else SetString(p[1], p[2]);
+            }
+        }
+
+        public static void Save()
+        {
+            if (archivo == null) return;
+            File.WriteAllLines(archivo, valores.Select(v => (v.Value is int ? "int" : v.Value is float ? "float" : "string") + "\t" + v.Key + "\t"
+                + Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
+        }
     }
 
     public static class Debug

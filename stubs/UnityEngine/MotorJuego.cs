@@ -56,7 +56,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             Input.Reiniciar();
             GUI.Reiniciar();
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Cargar();
             Resources.prefabs.Clear();
             Application.loadedLevelName = "";
             Screen.width = 1280;
