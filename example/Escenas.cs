@@ -92,6 +92,15 @@ public static class Escenas
 
     private static void Etapa(bool drift)
     {
+        // The stage's own music, which fades in after a delay; GameLogic's field names it.
+        GameObject musica = new GameObject("musica_escena_drift");
+        AudioSource fuente = musica.AddComponent<AudioSource>();
+        fuente.clip = new AudioClip { name = "clip_musica_escena" };
+        fuente.loop = true;
+        MusicaEscena musica_escena = musica.AddComponent<MusicaEscena>();
+        musica_escena.retardo_desde_inicio_escena = 2;
+        musica_escena.volumen_inicio = 0.1f;
+        musica_escena.volumen_final = 0.6f;
         Principal("GameLogic", typeof(ConfiguradorPartida), typeof(GameLogic), typeof(GUICarrera), typeof(GUIModoDrifting), typeof(CronometroCarrera),
             typeof(GestionarSalida), typeof(PuntuacionesMundial), typeof(CambioCamara));
         new GameObject("PuntoInstanciarPlayer");

@@ -168,6 +168,23 @@ public class CarreraTests : Juego
     }
 
     [Fact]
+    public void LaMusicaDeLaEtapaEntraTrasSuRetardoYSubeHastaSuVolumenFinal()
+    {
+        VariablesGlobales.modo_juego = "RALLY_CRONO";
+        VariablesGlobales.SetCircuito("circuito_mundial_0");
+        Abrir("RALLY_0_ETAPA_1_GRAN_BRETANA");
+        MusicaEscena musica = Script<MusicaEscena>("musica_escena_drift");
+        Assert.Same(musica.gameObject, Script<GameLogic>("GameLogic").musica_escena_drift);
+        Anfitrion.Esperar(musica.retardo_desde_inicio_escena - 0.1f);
+        Assert.False(musica.audio.isPlaying);
+        Anfitrion.Esperar(0.2f);
+        Assert.True(musica.audio.isPlaying);
+        Assert.InRange(musica.audio.volume, musica.volumen_inicio, musica.volumen_inicio + 0.2f);
+        Anfitrion.Esperar(1);
+        Assert.Equal(musica.volumen_final, musica.audio.volume, 1);
+    }
+
+    [Fact]
     public void SalirseDelLimiteDescalificaYVuelveAlMenu()
     {
         VariablesGlobales.modo_juego = "RALLY_CRONO";
