@@ -80,6 +80,8 @@ public static class Escenas
         else if (EsEtapa(nombre)) Etapa(nombre.StartsWith("CIRCUITO_DRIFT_"));
         // The gearbox screen of a rally game edits the rally settings.
         if (nombre == "ESCENA_REGLAJES_CAJA_CAMBIOS") GameObject.Find(escena.Name).GetComponent<EscenaReglajesCajaCambios>().tipo_reglajes = TipoReglajes.Rally;
+        // The stage result's disqualification labels start hidden: no script shows them.
+        if (nombre == "ESCENA_RESULTADO_ETAPA_RALLY") foreach (string n in new[] { "guitext_descalificado", "guitext_descalificado_2" }) GameObject.Find(n).SetActive(false);
     }
 
     // The scene's main object: its script and an AudioSource with a short clip.

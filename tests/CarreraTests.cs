@@ -165,6 +165,7 @@ public class CarreraTests : Juego
         Assert.Equal(1, PlayerPrefs.GetInt("Estado_Mundial"));
         Assert.Equal(1, PlayerPrefs.GetInt("BotonContinuarMundialActivado"));
         Assert.Equal("1", Texto("guitext_valor_posicion"));
+        Assert.DoesNotContain(TextoJuego.descalificado_1, Orden("show"));
     }
 
     [Fact]
