@@ -241,7 +241,7 @@ public class CocheTests : Juego
         Assert.False(sentido.GetCocheSentidoContrario());
     }
 
-    // (g) Issue 6 item 9: the chosen design on the body and wings.
+    // (g) Car materials: the chosen design on the body and wings.
 
     private static GameObject Pieza(string nombre, Transform padre)
     {

@@ -1,5 +1,5 @@
 // The rules the race jobs rest on: championship placing, drift scoring, the timer's text, car
-// unlocking, and the issue-6 mends of the championship reset, the points shuffle and the chase camera.
+// unlocking, the championship reset, the points shuffle and the chase camera.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
