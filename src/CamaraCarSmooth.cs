@@ -84,7 +84,7 @@ public class CamaraCarSmooth : MonoBehaviour {
 
         // Distancia existente entre los vectores directores de la camara y del 
         // target / coche
-        diferencia_angulos_camara_target = this.transform.eulerAngles.y- this.target.transform.eulerAngles.y;
+        diferencia_angulos_camara_target = Mathf.DeltaAngle(this.target.transform.eulerAngles.y, this.transform.eulerAngles.y);
 
 
 
@@ -93,7 +93,8 @@ public class CamaraCarSmooth : MonoBehaviour {
 
             this.aux = (Mathf.Abs(diferencia_angulos_camara_target) * Time.deltaTime * 100) * this.smooth_rotacion;
 
-            // Lerp clamps aux to 0..1; the difference counts whichever way the car turns.
+            // Lerp clamps aux to 0..1; the difference is the shorter way round and counts whichever
+            // way the car turns.
             // Example: diff 10, deltaTime 0.02, smooth 0.05 gives 10*0.02*100*0.05 = 1, a full
             // snap.
             this.transform.rotation = Quaternion.Lerp(this.transform.rotation, this.target.transform.rotation, aux);

@@ -216,12 +216,13 @@ public class ReglasCarreraTests : Juego
         VariablesGlobales.SetCircuito("circuito_mundial_0");
         Abrir("RALLY_0_ETAPA_1_GRAN_BRETANA");
         Transform camara = Anfitrion.Objeto("CamaraExterior").transform;
-        foreach (float giro in new[] { 10f, -10f })
+        // A small turn either way, across north too, is followed smoothly: nearer after a frame, not there yet.
+        foreach (float giro in new[] { 4f, -4f })
         {
             Coche.transform.rotation = Quaternion.Euler(0, giro, 0);
             float antes = Desvio(camara.eulerAngles.y, giro);
             Anfitrion.Esperar(Anfitrion.PASO);
-            Assert.True(Desvio(camara.eulerAngles.y, giro) < antes);
+            Assert.InRange(Desvio(camara.eulerAngles.y, giro), 0.5f, antes - 0.5f);
             Anfitrion.Esperar(1);
             Assert.True(Desvio(camara.eulerAngles.y, giro) < 0.5f);
         }

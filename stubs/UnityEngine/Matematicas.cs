@@ -231,6 +231,7 @@ namespace UnityEngine
         public static float Clamp01(float v) { return Clamp(v, 0, 1); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Repeat(float t, float largo) { return Clamp(t - (float)Math.Floor(t / largo) * largo, 0, largo); }
+        public static float DeltaAngle(float actual, float destino) { float d = Repeat(destino - actual, 360); return d > 180 ? d - 360 : d; }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
     }
