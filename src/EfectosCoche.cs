@@ -186,6 +186,9 @@ public class EfectosCoche : MonoBehaviour {
 				estela_ruedas_tierra_0.startSpeed = velocidad_rigidbody;
 				estela_ruedas_tierra_1.startSpeed = estela_ruedas_tierra_0.startSpeed;
 				
+				estela_ruedas_nieve_0.enableEmission = false;
+				estela_ruedas_nieve_1.enableEmission = false;
+				
 				sound_tierra.mute = false;
 			}
 			else if(velocidad_rigidbody > 10 && (superficie == "Nieve" || superficie == "BaseNieve")) {
@@ -194,6 +197,9 @@ public class EfectosCoche : MonoBehaviour {
 				
 				estela_ruedas_nieve_0.startSpeed = velocidad_rigidbody;
 				estela_ruedas_nieve_1.startSpeed = estela_ruedas_nieve_0.startSpeed;
+				
+				estela_ruedas_tierra_0.enableEmission = false;
+				estela_ruedas_tierra_1.enableEmission = false;
 				
 				sound_tierra.mute = false;
 			}
@@ -266,13 +272,11 @@ public class EfectosCoche : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Needs both front wheels on the same tag; mixed tags keep the previous surface, and before
-	/// any match superficie stays null.
+	/// Needs both front wheels on the ground and on the same tag; mixed tags keep the previous
+	/// surface, and before any match superficie stays null.
 	/// </summary>
 	public void EfectosSuperficies() {
-		if(rueda_delantera_derecha.GetGroundHit(out ground_hit_rueda_delantera_derecha)) {
-			// The left hit used here is from the last contact check and may be stale if that wheel
-			// left the ground.
+		if(rueda_delantera_derecha.GetGroundHit(out ground_hit_rueda_delantera_derecha) && rueda_delantera_izquierda.GetGroundHit(out ground_hit_rueda_delantera_izquierda)) {
 			if(ground_hit_rueda_delantera_derecha.collider.tag == "BaseTierra" && ground_hit_rueda_delantera_izquierda.collider.tag == "BaseTierra") {
 				superficie = "BaseTierra";
 			}

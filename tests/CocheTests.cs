@@ -178,6 +178,10 @@ public class CocheTests : Juego
         parametros.EstablecerParametrosWheelColliders("Hierba", true);
         parametros.EstablecerParametrosWheelColliders(null, false);
         Assert.All(Ruedas(), r => Assert.Equal(tierra.sideways_friction_stiffness_factor, r.sidewaysFriction.stiffness));
+        // With a front wheel in the air there is no surface to read: the wheels keep theirs.
+        Rueda("FrontLeft").en_suelo = false;
+        Suelo("Asfalto");
+        Assert.All(Ruedas(), r => Assert.Equal(tierra.sideways_friction_stiffness_factor, r.sidewaysFriction.stiffness));
     }
 
     [Fact]
