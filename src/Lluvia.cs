@@ -12,8 +12,9 @@ public class Lluvia : UnityEngine.MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        // Reads physics speed at the fixed step. This runs without the null check that Update has.
-        velocidad_rigidbody = player.rigidbody.velocity.magnitude;
+        // Reads physics speed at the fixed step, with the same null check that Update has.
+        if (player)
+            velocidad_rigidbody = player.rigidbody.velocity.magnitude;
     }
 
     public virtual void Update()
