@@ -245,7 +245,7 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
         WWW w = new WWW(url, form);
         yield return w;
 
-        guitext_texto_info_server.text = TextoJuego.datos_recibidos;
+        guitext_texto_info_server.text = string.IsNullOrEmpty(w.error) ? TextoJuego.datos_recibidos : w.error;
     }
 
     public virtual void AjustarGUI()

@@ -100,7 +100,7 @@ public class EscenaResultadoPruebaDrifting : MonoBehaviour
 		string url = "http://www.rallyscores.example/Unity3D/HighScoreRally.php";
 		WWW w = new WWW(url,form);
 		yield return w;
-		guitext_texto_info_server.text = TextoJuego.datos_recibidos;
+		guitext_texto_info_server.text = string.IsNullOrEmpty(w.error) ? TextoJuego.datos_recibidos : w.error;
 	}
 	
 	//Establece los valores de los textos

@@ -21,14 +21,25 @@ public class ResultadosTests : Juego
         })).Result.EnsureSuccessStatusCode();
     }
 
+    /// <summary>With no server answering, the upload says it failed instead of that the data was received.</summary>
+    private static void SubidaSinServidor(string escena)
+    {
+        new ServidorRanking().Dispose();
+        Abrir(escena);
+        Orden("tap boton_subir_score");
+        Assert.NotEqual(TextoJuego.datos_recibidos, Texto("guitext_texto_info_server"));
+        Assert.NotEqual(TextoJuego.conectando, Texto("guitext_texto_info_server"));
+    }
+
     [Fact]
     public void ResultadoCronoMuestraElTiempoLoSubeYVeElRanking()
     {
-        using var s = new ServidorRanking();
         PlayerPrefs.SetString("NombrePiloto", "Ana");
         VariablesGlobales.SetCircuito("circuito_mundial_3");
         VariablesGlobales.coche_seleccionado = 2;
         VariablesGlobales.tiempo_rally = 83.5f;
+        SubidaSinServidor("ESCENA_RESULTADO_PRUEBA_CRONOMETRADA");
+        using var s = new ServidorRanking();
         Abrir("ESCENA_RESULTADO_PRUEBA_CRONOMETRADA");
         Assert.Equal("01:23:50", Texto("guitext_valor_tiempo_crono"));
         Assert.Equal("Rally Finlandia - Etapa 2", Texto("guitext_valor_etapa_crono"));
@@ -42,12 +53,13 @@ public class ResultadosTests : Juego
     [Fact]
     public void ResultadoDriftMuestraPuntosYTotalLoSubeYVeElRanking()
     {
-        using var s = new ServidorRanking();
         PlayerPrefs.SetString("NombrePiloto", "Ana");
         VariablesGlobales.SetCircuito("circuito_drift_2");
         VariablesGlobales.coche_seleccionado = 5;
         VariablesGlobales.puntuacion_drifting = 5000;
         VariablesGlobales.tiempo_rally = 10;
+        SubidaSinServidor("ESCENA_RESULTADO_PRUEBA_DRIFTING");
+        using var s = new ServidorRanking();
         Abrir("ESCENA_RESULTADO_PRUEBA_DRIFTING");
         Assert.Equal("5000", Texto("guitext_valor_puntuacion_drift"));
         Assert.Equal("2500 (" + TextoJuego.puntuacion + " - " + TextoJuego.tiempo + ")", Texto("guitext_valor_puntuacion_total_drift"));
