@@ -138,59 +138,61 @@ public class PuntuacionesMundial : MonoBehaviour
         for (int j = 1; j < 12; j++)
         {
             PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PUNTUACION_PLAYER_", j), "_CIRCUITO_"), num), this.array_puntuaciones_a_repartir[j - 1]);
-            // Each rival's time is drawn from a one-second band matching its points, so the times
-            // sort in the same order as the points. Zero-point rivals fall in leader+10 to +11.
+            // Each rival's time is drawn from the band in which the player's time earns the same
+            // points (the winner's at or under the win threshold), so the times, the player's
+            // included, sort in the same order as the points. Zero-point rivals fall in leader+10
+            // to +11.
             if (this.array_puntuaciones_a_repartir[j - 1] == 25)
             {
-                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num], VariablesGlobales.tiempos_primeros_puestos[num] + 2f);
+                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] - 2f, num3);
             }
             else
             {
                 if (this.array_puntuaciones_a_repartir[j - 1] == 18)
                 {
-                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 2f, VariablesGlobales.tiempos_primeros_puestos[num] + 3f);
+                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(num3, VariablesGlobales.tiempos_primeros_puestos[num] + 2f);
                 }
                 else
                 {
                     if (this.array_puntuaciones_a_repartir[j - 1] == 15)
                     {
-                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 3f, VariablesGlobales.tiempos_primeros_puestos[num] + 4f);
+                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 2f, VariablesGlobales.tiempos_primeros_puestos[num] + 3f);
                     }
                     else
                     {
                         if (this.array_puntuaciones_a_repartir[j - 1] == 10)
                         {
-                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 4f, VariablesGlobales.tiempos_primeros_puestos[num] + 5f);
+                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 3f, VariablesGlobales.tiempos_primeros_puestos[num] + 4f);
                         }
                         else
                         {
                             if (this.array_puntuaciones_a_repartir[j - 1] == 8)
                             {
-                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 5f, VariablesGlobales.tiempos_primeros_puestos[num] + 6f);
+                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 4f, VariablesGlobales.tiempos_primeros_puestos[num] + 5f);
                             }
                             else
                             {
                                 if (this.array_puntuaciones_a_repartir[j - 1] == 6)
                                 {
-                                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 6f, VariablesGlobales.tiempos_primeros_puestos[num] + 7f);
+                                    VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 5f, VariablesGlobales.tiempos_primeros_puestos[num] + 6f);
                                 }
                                 else
                                 {
                                     if (this.array_puntuaciones_a_repartir[j - 1] == 4)
                                     {
-                                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 7f, VariablesGlobales.tiempos_primeros_puestos[num] + 8f);
+                                        VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 6f, VariablesGlobales.tiempos_primeros_puestos[num] + 7f);
                                     }
                                     else
                                     {
                                         if (this.array_puntuaciones_a_repartir[j - 1] == 2)
                                         {
-                                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 8f, VariablesGlobales.tiempos_primeros_puestos[num] + 9f);
+                                            VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 7f, VariablesGlobales.tiempos_primeros_puestos[num] + 8f);
                                         }
                                         else
                                         {
                                             if (this.array_puntuaciones_a_repartir[j - 1] == 1)
                                             {
-                                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 9f, VariablesGlobales.tiempos_primeros_puestos[num] + 10f);
+                                                VariablesGlobales.array_tiempos_players[j] = UnityEngine.Random.Range(VariablesGlobales.tiempos_primeros_puestos[num] + 8f, VariablesGlobales.tiempos_primeros_puestos[num] + 9f);
                                             }
                                             else
                                             {

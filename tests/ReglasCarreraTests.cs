@@ -60,17 +60,27 @@ public class ReglasCarreraTests : Juego
         int[] rivales = Enumerable.Range(1, 11).Select(j => Puntos(j, 0)).OrderBy(p => p).ToArray();
         Assert.Equal(new[] { 0, 0, 0, 1, 2, 4, 6, 8, 10, 18, 25 }, rivales);
         Assert.Equal(120.5f, VariablesGlobales.array_tiempos_players[0]);
+        // Each rival's time lies in the band where the player's earns the same points: the winner's
+        // at or under the win threshold (leader-2..+1.9), the zero-point rivals' in leader+10..+11.
         int[] escala = { 25, 18, 15, 10, 8, 6, 4, 2, 1, 0 };
-        float[] desde = { 0, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+        float[] desde = { -2, -2, 2, 3, 4, 5, 6, 7, 8, 10 };
+        float[] hasta = { 1.9f, 2, 3, 4, 5, 6, 7, 8, 9, 11 };
         for (int j = 1; j < 12; j++)
         {
             int k = System.Array.IndexOf(escala, Puntos(j, 0));
-            float t = VariablesGlobales.array_tiempos_players[j] - 118;
-            Assert.InRange(t, desde[k], desde[k] + (k == 0 ? 2 : 1));
+            Assert.InRange(VariablesGlobales.array_tiempos_players[j] - 118, desde[k], hasta[k]);
         }
         Assert.Equal(15, PlayerPrefs.GetInt("PuntosTotalesGlobales"));
         Puntuar(1, 116);
         Assert.Equal(40, PlayerPrefs.GetInt("PuntosTotalesGlobales"));
+
+        // Wherever the player places, a rival with more points has a faster time and one with fewer a slower one.
+        for (float tiempo = 119.5f; tiempo < 127; tiempo++)
+        {
+            Puntuar(0, tiempo);
+            for (int j = 1; j < 12; j++)
+                Assert.Equal(Puntos(j, 0) > Puntos(0, 0), VariablesGlobales.array_tiempos_players[j] < tiempo);
+        }
     }
 
     [Fact]
