@@ -129,9 +129,10 @@ public class EscenaSeleccionPruebaCronometrada : MonoBehaviour{
 	public void Update (){
 
 		// Every touch in this frame is scanned, but only the frame where a finger lands
-		// (TouchPhase.Began) marks a button. The stage loads later, once all fingers are lifted.
+		// (TouchPhase.Began) marks a button, and none once a stage is loading. The stage loads
+		// later, once all fingers are lifted.
 		for(int i = 0; i < Input.touchCount; i++){
-			if(Input.GetTouch(i).phase == TouchPhase.Began){
+			if(Input.GetTouch(i).phase == TouchPhase.Began && cargando_escena == false){
 				// The position is in screen pixels, which is the space GUITexture.HitTest expects.
 				input_position = Input.GetTouch(i).position;
 				// The else-if chain marks at most one button per touch. If button areas overlap,

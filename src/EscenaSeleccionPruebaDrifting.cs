@@ -73,9 +73,9 @@ public class EscenaSeleccionPruebaDrifting: MonoBehaviour {
 		// Control táctil de la interfaz
 		//--------------------------------------------------
 		for (int i = 0; i < Input.touchCount; i++) {
-			// Only the first frame of a touch counts; a finger that slides onto a button later
-			// does not select it.
-			if (Input.GetTouch(i).phase == TouchPhase.Began) {
+			// Only the first frame of a touch counts, and none once a circuit is loading; a finger
+			// that slides onto a button later does not select it.
+			if (Input.GetTouch(i).phase == TouchPhase.Began && cargando_escena == false) {
 				//  Convertimos a posicion en pantalla
 				input_position = Input.GetTouch(i).position;
 				

@@ -70,7 +70,7 @@ public class EscenaSeleccionRankingPruebaCronometrada : MonoBehaviour {
 	{
 		int i = 0;
 		while (i < Input.touchCount) {
-			if (Input.GetTouch(i).phase == TouchPhase.Began) {
+			if (Input.GetTouch(i).phase == TouchPhase.Began && cargando_escena == false) {
 				input_position = Input.GetTouch(i).position;
 
 				if (boton_rally_0_a_gran_bretana.HitTest (input_position)) boton_rally_0_a_gran_bretana_pulsado = true;

@@ -52,7 +52,7 @@ public class EscenaSeleccionRankingPruebaDrifting : MonoBehaviour {
 		for (int i = 0; i < Input.touchCount; i++) {
 			// Only touches in their first frame are checked, and at most one button is marked per
 			// touch.
-			if (Input.GetTouch(i).phase == TouchPhase.Began) {
+			if (Input.GetTouch(i).phase == TouchPhase.Began && cargando_escena == false) {
 				//  Convertimos a posicion en pantalla
 				input_position = Input.GetTouch(i).position;
 				
