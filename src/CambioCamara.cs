@@ -85,6 +85,7 @@ public class CambioCamara : MonoBehaviour {
     public void CambiarSiguienteVistaCamara()
     {
         //  Desactivamos y activamos el audio para evitar falsos ticks en el sonido del motor
+        StopAllCoroutines();
         StartCoroutine(this.DesactivarActivarAudioJuego());
 
 		// Views go 0→1→2→3→0. Heights 0.8/1.2 and distances 5/6 make every pair once.
@@ -123,8 +124,8 @@ public class CambioCamara : MonoBehaviour {
     //  al cambiar de camara con el sonido del motor activado
     public IEnumerator DesactivarActivarAudioJuego ()
     {
-        // This mutes all audio globally for 0.3 s; pressing again restarts the mute, and the
-        // earlier coroutine may raise the volume first.
+        // This mutes all audio globally for 0.3 s; pressing again stops the earlier coroutine and
+        // restarts the mute.
         AudioListener.volume = 0;
 
         yield return new WaitForSeconds(0.3f);

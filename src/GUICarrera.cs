@@ -156,10 +156,12 @@ public class GUICarrera : MonoBehaviour {
 
 	/// <summary>
 	/// Restarts the message from alpha 0 and hides the minimap. t is how long the message stays
-	/// fully visible.
+	/// fully visible; a fade-out or hold left from the previous message is cancelled.
 	/// </summary>
 	public void MostrarNuevoMensaje(string msj,float t) {
 		minimap.SetActive(false);
+		StopAllCoroutines();
+		disminuir_alpha=false;
 		duracion_mensaje=t;
 		guitext_mensaje.text=msj;
 		

@@ -266,6 +266,8 @@ namespace UnityEngine
             return c.control;
         }
 
+        internal static void PararCorrutinas(MonoBehaviour m) { corrutinas.RemoveAll(r => r.dueno == m); }
+
         private static void ReanudarCorrutinas()
         {
             foreach (Corrutina c in corrutinas.ToList())

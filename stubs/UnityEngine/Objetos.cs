@@ -168,6 +168,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator rutina) { return MotorJuego.IniciarCorrutina(this, rutina); }
         public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
+        public void StopAllCoroutines() { MotorJuego.PararCorrutinas(this); }
     }
 
     public class Transform : Component
