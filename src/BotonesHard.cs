@@ -22,11 +22,11 @@ public class BotonesHard : MonoBehaviour {
 
 		
 		
-		// GetKey is true every frame a key is held, so Escape reloads MENU_PRINCIPAL repeatedly
-		// while held. Home and Menu quit.
+		// GetKeyDown is true only in the frame the key goes down, so Escape loads MENU_PRINCIPAL
+		// once however long it is held. Home and Menu quit.
 		if(Input.GetKey(KeyCode.Home) || Input.GetKey(KeyCode.Menu)){
 			Application.Quit();
-		}else if(Input.GetKey(KeyCode.Escape)){
+		}else if(Input.GetKeyDown(KeyCode.Escape)){
 			
 			Application.LoadLevel("MENU_PRINCIPAL");
 		}

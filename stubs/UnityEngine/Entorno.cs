@@ -40,11 +40,15 @@ namespace UnityEngine
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int i) { return touches[i]; }
         public static bool GetKey(KeyCode tecla) { return teclas.Contains(tecla); }
+        /// <summary>The keys held in the frame before, for GetKeyDown.</summary>
+        internal static HashSet<KeyCode> teclas_anteriores = new HashSet<KeyCode>();
+        public static bool GetKeyDown(KeyCode tecla) { return teclas.Contains(tecla) && !teclas_anteriores.Contains(tecla); }
 
         internal static void Reiniciar()
         {
             touches = new Touch[0];
             teclas.Clear();
+            teclas_anteriores.Clear();
             acceleration = Vector3.zero;
         }
     }

@@ -115,6 +115,7 @@ namespace UnityEngine
             LlamarTodos("LateUpdate");
             GUI.Reiniciar();
             LlamarTodos("OnGUI");
+            Input.teclas_anteriores = new HashSet<KeyCode>(Input.teclas);
             foreach (var par in por_destruir.ToList())
                 if (par.Value <= Time.time)
                 {
