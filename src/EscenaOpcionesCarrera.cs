@@ -182,6 +182,7 @@ public class EscenaOpcionesCarrera : MonoBehaviour
         titulo.text = TextoJuego.opciones_carrera;
         
         guitext_numero_vueltas.text = TextoJuego.numero_vueltas;
+        guitext_dificultad.text = TextoJuego.dificultad;
     }
 
 

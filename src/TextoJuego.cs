@@ -135,6 +135,8 @@ public class TextoJuego : MonoBehaviour {
 	[System.NonSerialized]
 	public static string[] array_numero_vueltas ={"Nº de vueltas", "Number of laps"};
 	[System.NonSerialized]
+	public static string[] array_dificultad ={"Dificultad", "Difficulty"};
+	[System.NonSerialized]
 	public static string[] array_final_carrera ={"Final!!", "Finish!!"};
 	[System.NonSerialized]
 	
@@ -304,6 +306,8 @@ public class TextoJuego : MonoBehaviour {
 	[System.NonSerialized]
 	public static string numero_vueltas = array_numero_vueltas[0];
 	[System.NonSerialized]
+	public static string dificultad = array_dificultad[0];
+	[System.NonSerialized]
 	public static string final_carrera = array_final_carrera[0];
 	[System.NonSerialized]
 	
@@ -421,6 +425,7 @@ public class TextoJuego : MonoBehaviour {
         acelerometro = array_acelerometro[indice_idioma];
         volante = array_volante[indice_idioma];
         numero_vueltas = array_numero_vueltas[indice_idioma];
+        dificultad = array_dificultad[indice_idioma];
         final_carrera = array_final_carrera[indice_idioma];
         
         circuito = array_circuito[indice_idioma];
