@@ -303,13 +303,11 @@ public class EfectosCoche : MonoBehaviour {
 	/// threshold; it ends only when not drifting and both wheels are below it.
 	/// </summary>
 	public void EfectosParticulasDerrape() {
-		bool b = true;
-
 		//Si estamos sobre suelo, hacemos los cálculos oportunos.
 		if(sobre_suelo) {
 			//Si estamos drifteando, tambien se activan los efectos de derrape.
 			//El segundo IF comprueba una "explicación-máxima" la posible velocidad lateral que la rueda deberá tener para pasar a dicr que un coche está derrapando.
-			if(driftando == b || Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= script_parametros_coche.GetSidewaysSlipMinimoDerrape() 
+			if(driftando || Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= script_parametros_coche.GetSidewaysSlipMinimoDerrape() 
 			|| Mathf.Abs(ground_hit_rueda_trasera_izquierda.sidewaysSlip) >= script_parametros_coche.GetSidewaysSlipMinimoDerrape()) {
 				derrapando = true;
 				sound_derrape.mute = false;
@@ -388,8 +386,6 @@ public class EfectosCoche : MonoBehaviour {
 	
 	//Este método será denominado en caso de que tengamos activo el flag para intentar hacer un drifting.
 	public void EfectoDrifting() {
-		bool b = true;
-
 		//Si hemos pulsado freno de mano, posibilidad de hacer drifting.
 		if(script_control_coche_player.GetFrenoDeManoActivado()) {
 			intentar_drifting = true;
@@ -398,7 +394,7 @@ public class EfectosCoche : MonoBehaviour {
 		//Si estamos la posibilidad de intentar hacer un drifting, entonces... 
 		if(intentar_drifting) {
 			//Si sobre la superficie del suelo, hay al menos X de sideways slip, se hace un drifting.
-			if(intentar_drifting == b && Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= 0.5f) {
+			if(intentar_drifting && Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= 0.5f) {
 				driftando = true;
 
 				//Modificamos los parametros de los wheel collider para hacer un drifting.
@@ -406,7 +402,7 @@ public class EfectosCoche : MonoBehaviour {
 			}
 			
 			//Si sobre la superficie del suelo, hay al menos X de sideways slip, se hace un drifting.
-			if(intentar_drifting == b && Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= script_parametros_coche.GetSidewaysSlipMinimoDrifting()) {
+			if(intentar_drifting && Mathf.Abs(ground_hit_rueda_trasera_derecha.sidewaysSlip) >= script_parametros_coche.GetSidewaysSlipMinimoDrifting()) {
 				driftando = true;
 				
 				//Modificamos los parametros de los wheel collider para hacer un drifting.

@@ -22,7 +22,6 @@ public class EscenaAlertaBorrarDatos : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool true_boolean = true;
         // A press is only recorded when a touch begins, and the action waits until all fingers are
         // lifted, so it fires on release.
         for (int i = 0; i < UnityEngine.Input.touchCount; i++)
@@ -37,7 +36,7 @@ public class EscenaAlertaBorrarDatos : UnityEngine.MonoBehaviour
 
         if (UnityEngine.Input.touchCount == 0)
         {
-            if (boton_yes_pulsado == true_boolean)
+            if (boton_yes_pulsado)
             {
                 efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
                 // The data is reset before the mode is set and the car selection loads.
@@ -46,7 +45,7 @@ public class EscenaAlertaBorrarDatos : UnityEngine.MonoBehaviour
                 gui_loading.SetActive(true);
                 UnityEngine.Application.LoadLevel("ESCENA_SELECCION_COCHE");
             }
-            else if (boton_not_pulsado == true_boolean)
+            else if (boton_not_pulsado)
             {
                 efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
                 UnityEngine.Application.LoadLevel("MENU_PRINCIPAL");

@@ -41,7 +41,6 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool true_boolean = true;
         UnityEngine.Touch toque;
         // The first touch drags the list. Doubling deltaPosition makes scrolling twice as fast as
         // the finger moves.
@@ -77,7 +76,7 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
         UnityEngine.Color color;
         // Saves only once every finger is lifted after a press on the button. The flag is cleared
         // first so the save runs once.
-        if (UnityEngine.Input.touchCount == 0 && boton_guardar_configuracion_pulsado == true_boolean)
+        if (UnityEngine.Input.touchCount == 0 && boton_guardar_configuracion_pulsado)
         {
             alpha = 0.7f;
             color = boton_guardar_configuracion.color;

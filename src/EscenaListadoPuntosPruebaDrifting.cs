@@ -35,7 +35,6 @@ public class EscenaListadoPuntosPruebaDrifting : MonoBehaviour
 	
     void Update() 
     {
-		bool PULSADO_BOTON = true;
         if (Input.touchCount > 0) 
         {
             Touch originalTouch = Input.touches[0];
@@ -70,7 +69,7 @@ public class EscenaListadoPuntosPruebaDrifting : MonoBehaviour
 		}
 		
 		if (Input.touchCount == 0) {
-			if (boton_menu_rankings_pulsado == PULSADO_BOTON) StartCoroutine(CargarEscena("ESCENA_SELECCION_RANKING_PRUEBA_DRIFTING"));
+			if (boton_menu_rankings_pulsado) StartCoroutine(CargarEscena("ESCENA_SELECCION_RANKING_PRUEBA_DRIFTING"));
 		}
    	}
 	

@@ -54,7 +54,6 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.touchCount > 0)
         {
             Touch touch = Input.touches[0];
@@ -77,7 +76,7 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
                 if (boton_menu_rankings.HitTest((Vector3)input_position))
                      boton_menu_rankings_pulsado = true;
             }
-        if (Input.touchCount == 0 && boton_menu_rankings_pulsado == flag)
+        if (Input.touchCount == 0 && boton_menu_rankings_pulsado)
             StartCoroutine_Auto(CargarEscena("ESCENA_SELECCION_RANKING_PRUEBA_CRONOMETRADA"));
     }
 

@@ -131,7 +131,6 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         for (int i = 0; i < Input.touchCount; i++)
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
@@ -150,13 +149,13 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
             }
         int num;
         if (Input.touchCount == 0)
-            if (boton_ver_clasificacion_pulsado == flag)
+            if (boton_ver_clasificacion_pulsado)
                 StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));
             else
-                if (boton_ver_ranking_pulsado == flag)
+                if (boton_ver_ranking_pulsado)
                     StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_TIEMPOS_PRUEBA_CRONOMETRADA"));
             else
-                if (boton_subir_score_pulsado == flag)
+                if (boton_subir_score_pulsado)
                 {
                     boton_subir_score_pulsado = false;
                     StartCoroutine_Auto(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_etapa_mundial, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
@@ -170,7 +169,7 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
                     boton_subir_score.guiTexture.pixelInset = rect = pixelInset;
                 }
             else
-                if (boton_continuar_mundial_pulsado == flag)
+                if (boton_continuar_mundial_pulsado)
                 {
                     VariablesGlobales.modo_juego = "RALLY_WC";
                     StartCoroutine_Auto(CargarEscena("ESCENA_SELECCION_COCHE"));

@@ -55,7 +55,6 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         for (int i = 0; i < Input.touchCount; i++)
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
@@ -68,10 +67,10 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
             }
         int num;
         if (Input.touchCount == 0)
-            if (boton_ver_ranking_pulsado == flag)
+            if (boton_ver_ranking_pulsado)
                 StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_TIEMPOS_PRUEBA_CRONOMETRADA"));
             else
-                if (boton_subir_score_pulsado == flag)
+                if (boton_subir_score_pulsado)
                 {
                     boton_subir_score_pulsado = false;
                     StartCoroutine_Auto(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_crono, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));

@@ -48,7 +48,6 @@ public class EscenaResultadoPruebaDrifting : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{		
-		bool PULSADO_BOTON = true;
 		int i = 0;
 		while (i < Input.touchCount) 
 		{
@@ -70,10 +69,10 @@ public class EscenaResultadoPruebaDrifting : MonoBehaviour
 		
 		if (Input.touchCount == 0) 
 		{
-			if (boton_ver_ranking_pulsado == PULSADO_BOTON) {
+			if (boton_ver_ranking_pulsado) {
 	       		StartCoroutine(CargarEscena("ESCENA_LISTADO_PUNTOS_PRUEBA_DRIFTING"));
 			}
-			else if (boton_subir_score_pulsado == PULSADO_BOTON) {
+			else if (boton_subir_score_pulsado) {
 				boton_subir_score_pulsado = false;
 				StartCoroutine(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), CalcularPuntuacionTotalDrift().ToString(), VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
 				

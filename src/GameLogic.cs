@@ -135,7 +135,6 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool flag = true;
         if (VariablesGlobales.modo_juego == "RALLY_DRIFT")
         {
             // A drift counts only when the car is going the right way and the race is still
@@ -203,7 +202,7 @@ public class GameLogic : MonoBehaviour
                 this.script_cronometro.IniciarCronometro();
             }
 
-            if (this.crono_iniciado == flag && !this.final_carrera)
+            if (this.crono_iniciado && !this.final_carrera)
             {
                 this.script_cronometro.Cronometro();
             }
@@ -240,7 +239,7 @@ public class GameLogic : MonoBehaviour
                 this.script_cronometro.IniciarCronometro();
             }
 
-            if (this.crono_iniciado == flag && !this.final_carrera)
+            if (this.crono_iniciado && !this.final_carrera)
             {
                 this.script_cronometro.Cronometro();
             }

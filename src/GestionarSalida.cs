@@ -70,7 +70,6 @@ public class GestionarSalida : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (!this.salida_permitida)
         {
             if (this.tiempo_semaforo_1 < Time.time && !this.semaforo_1_desactivado)
@@ -105,7 +104,7 @@ public class GestionarSalida : MonoBehaviour
 
             // Requiring light 5 to have lit means the start can't fire before the full sequence
             // has shown, even after a long frame.
-            if (this.tiempo_salida < Time.time && this.semaforo_5_desactivado == flag)
+            if (this.tiempo_salida < Time.time && this.semaforo_5_desactivado)
             {
                 this.salida_permitida = true;
                 this.DesactivarSemaforos();

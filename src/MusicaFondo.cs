@@ -33,9 +33,8 @@ public class MusicaFondo : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool true_boolean = true;
         // Mute follows the global music flag every frame.
-        if (VariablesGlobales.reproducir_musica == true_boolean) sound_source.mute = false;
+        if (VariablesGlobales.reproducir_musica) sound_source.mute = false;
         else sound_source.mute = true;
     }
 }
