@@ -48,17 +48,13 @@ public class CreadorMuros : UnityEngine.MonoBehaviour
             muro.transform.parent = transform;
             // Local z is stretched to the segment length. A 50-unit gap gives z scale 50, which
             // assumes the prefab is one unit long on z.
-            float z_scales = vector_distancia_puntos.magnitude;
             UnityEngine.Vector3 localScale = muro.transform.localScale;
-            localScale.z = z_scales;
-            UnityEngine.Vector3 _tmp0 = localScale;
-            muro.transform.localScale = _tmp0;
+            localScale.z = vector_distancia_puntos.magnitude;
+            muro.transform.localScale = localScale;
 
-            float y_scales = altura_muro;
             UnityEngine.Vector3 localScale_2 = muro.transform.localScale;
-            localScale_2.y = y_scales;
-            UnityEngine.Vector3 _tmp1 = localScale_2;
-            muro.transform.localScale = _tmp1;
+            localScale_2.y = altura_muro;
+            muro.transform.localScale = localScale_2;
 
             // The tag records which side of the track the wall belongs to.
             if (muro_derecha) muro.gameObject.tag = "MuroDerecha"; else muro.gameObject.tag = "MuroIzquierda";
@@ -71,31 +67,25 @@ public class CreadorMuros : UnityEngine.MonoBehaviour
                 // Parented to the wall, so the local x offset of 2 below is measured in the wall's
                 // scaled local space, not in world units.
                 letrero.transform.parent = muro.transform;
-                float pos_x_letrero = letrero.transform.localPosition.x + 2;
                 UnityEngine.Vector3 localPosition = letrero.transform.localPosition;
-                localPosition.x = pos_x_letrero;
-                UnityEngine.Vector3 _tmp2 = localPosition;
-                letrero.transform.localPosition = _tmp2;
+                localPosition.x = letrero.transform.localPosition.x + 2;
+                letrero.transform.localPosition = localPosition;
             }
             else if (vector_distancia_puntos.magnitude >= 80 && vector_distancia_puntos.magnitude < 210)
             {
                 letrero = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefab_letrero_70, muro.transform.position, muro.transform.rotation);
                 letrero.transform.parent = muro.transform;
-                float pos_x_letrero_2 = letrero.transform.localPosition.x + 2;
                 UnityEngine.Vector3 localPosition_2 = letrero.transform.localPosition;
-                localPosition_2.x = pos_x_letrero_2;
-                UnityEngine.Vector3 _tmp3 = localPosition_2;
-                letrero.transform.localPosition = _tmp3;
+                localPosition_2.x = letrero.transform.localPosition.x + 2;
+                letrero.transform.localPosition = localPosition_2;
             }
             else if (vector_distancia_puntos.magnitude >= 30 && vector_distancia_puntos.magnitude < 80)
             {
                 letrero = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefab_letrero_20, muro.transform.position, muro.transform.rotation);
                 letrero.transform.parent = muro.transform;
-                float pos_x_letrero_3 = letrero.transform.localPosition.x + 2;
                 UnityEngine.Vector3 localPosition_3 = letrero.transform.localPosition;
-                localPosition_3.x = pos_x_letrero_3;
-                UnityEngine.Vector3 _tmp4 = localPosition_3;
-                letrero.transform.localPosition = _tmp4;
+                localPosition_3.x = letrero.transform.localPosition.x + 2;
+                letrero.transform.localPosition = localPosition_3;
             }
         }
     }

@@ -27,24 +27,18 @@ public class CreadorMurosTriggers : UnityEngine.MonoBehaviour
             // zero direction.
             muro = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefab_muro_trigger, punto_medio, UnityEngine.Quaternion.LookRotation(vector_distancia_puntos));
             muro.transform.parent = transform;
-            float z_scales = vector_distancia_puntos.magnitude;
             UnityEngine.Vector3 localScale = muro.transform.localScale;
-            localScale.z = z_scales;
-            UnityEngine.Vector3 _tmp0 = localScale;
-            muro.transform.localScale = _tmp0;
+            localScale.z = vector_distancia_puntos.magnitude;
+            muro.transform.localScale = localScale;
 
             // Width and height come from the inspector, while length always follows the segment.
-            float x_scales = anchura_muro_trigger;
             UnityEngine.Vector3 localScale_2 = muro.transform.localScale;
-            localScale_2.x = x_scales;
-            UnityEngine.Vector3 _tmp1 = localScale_2;
-            muro.transform.localScale = _tmp1;
+            localScale_2.x = anchura_muro_trigger;
+            muro.transform.localScale = localScale_2;
 
-            float y_scales = altura_muro_trigger;
             UnityEngine.Vector3 localScale_3 = muro.transform.localScale;
-            localScale_3.y = y_scales;
-            UnityEngine.Vector3 _tmp2 = localScale_3;
-            muro.transform.localScale = _tmp2;
+            localScale_3.y = altura_muro_trigger;
+            muro.transform.localScale = localScale_3;
         }
     }
 }

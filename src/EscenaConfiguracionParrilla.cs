@@ -72,17 +72,14 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
         }
 
         int i;
-        float alpha;
         UnityEngine.Color color;
         // Saves only once every finger is lifted after a press on the button. The flag is cleared
         // first so the save runs once.
         if (UnityEngine.Input.touchCount == 0 && boton_guardar_configuracion_pulsado)
         {
-            alpha = 0.7f;
             color = boton_guardar_configuracion.color;
-            color.a = alpha;
-            UnityEngine.Color _tmp6 = color;
-            boton_guardar_configuracion.color = _tmp6;
+            color.a = 0.7f;
+            boton_guardar_configuracion.color = color;
 
             boton_guardar_configuracion_pulsado = false;
             // Names shorter than three characters are padded with dashes: "" becomes "---" and "A"

@@ -147,7 +147,6 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
                     if (boton_continuar_mundial.HitTest((Vector3)input_position) && PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
                          boton_continuar_mundial_pulsado = true;
             }
-        int num;
         if (Input.touchCount == 0)
             if (boton_ver_clasificacion_pulsado)
                 StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));
@@ -161,12 +160,9 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
                     StartCoroutine_Auto(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_etapa_mundial, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
                     boton_subir_score.gameObject.SetActive(false);
                     guitext_boton_subir_score.gameObject.SetActive(false);
-                    num = Screen.width;
-                    Rect pixelInset = boton_subir_score.guiTexture.pixelInset;
-                    float x;
-                    pixelInset.x = x = num;
-                    Rect rect;
-                    boton_subir_score.guiTexture.pixelInset = rect = pixelInset;
+                    Rect inset_boton_subir_score = boton_subir_score.guiTexture.pixelInset;
+                    inset_boton_subir_score.x = Screen.width;
+                    boton_subir_score.guiTexture.pixelInset = inset_boton_subir_score;
                 }
             else
                 if (boton_continuar_mundial_pulsado)
@@ -276,21 +272,15 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
         guitext_boton_subir_score.text = TextoJuego.boton_subir_puntuacion_ranking;
         if (PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
         {
-            int alpha;
             Color color = guitext_boton_continuar_mundial.color;
-            float x;
-            color.a = x = alpha = 1;
-            Color color2;
-            guitext_boton_continuar_mundial.color = color2 = color;
+            color.a = 1;
+            guitext_boton_continuar_mundial.color = color;
         }
         else
         {
-            float num3;
-            Color color3 = guitext_boton_continuar_mundial.color;
-            float x2;
-            color3.a = x2 = num3 = 0.3f;
-            Color color4;
-            guitext_boton_continuar_mundial.color = color4 = color3;
+            Color color = guitext_boton_continuar_mundial.color;
+            color.a = 0.3f;
+            guitext_boton_continuar_mundial.color = color;
             ((IluminacionPeriodicaGUIText)
             guitext_boton_continuar_mundial.GetComponent(typeof(IluminacionPeriodicaGUIText))).enabled = false;
         }

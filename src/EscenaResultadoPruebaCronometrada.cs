@@ -65,7 +65,6 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
                     if (boton_subir_score.HitTest((Vector3)input_position))
                      boton_subir_score_pulsado = true;
             }
-        int num;
         if (Input.touchCount == 0)
             if (boton_ver_ranking_pulsado)
                 StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_TIEMPOS_PRUEBA_CRONOMETRADA"));
@@ -76,12 +75,9 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
                     StartCoroutine_Auto(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_crono, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
                     boton_subir_score.gameObject.SetActive(false);
                     guitext_boton_subir_score.gameObject.SetActive(false);
-                    num = Screen.width;
-                    Rect pixelInset = boton_subir_score.guiTexture.pixelInset;
-                    float x;
-                    pixelInset.x = x = num;
-                    Rect rect;
-                    boton_subir_score.guiTexture.pixelInset = rect = pixelInset;
+                    Rect inset_boton_subir_score = boton_subir_score.guiTexture.pixelInset;
+                    inset_boton_subir_score.x = Screen.width;
+                    boton_subir_score.guiTexture.pixelInset = inset_boton_subir_score;
                 }
     }
 

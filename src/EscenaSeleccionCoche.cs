@@ -86,10 +86,7 @@ public class EscenaSeleccionCoche : MonoBehaviour
 	{
 		Vector2 input_position;
 		int i;
-		float temp_luminosidad;
-		Color luminosidad;
-		float temp_luminosidad1;
-		Color luminosidad2;
+		Color color;
 		for (i = 0; i < Input.touchCount ; ++i) 
 	    {
 	        // Touches are ignored once a scene load has begun, so a second start or arrow press
@@ -105,20 +102,18 @@ public class EscenaSeleccionCoche : MonoBehaviour
 			    else if(this.boton_flecha_derecha.HitTest(input_position))
 			    {
 	                this.boton_flecha_derecha_pulsado=true;
-				    temp_luminosidad=luminosidad_boton_pulsado;
-				    luminosidad=boton_flecha_derecha.guiTexture.color;
+				    color=boton_flecha_derecha.guiTexture.color;
 				    // The pressed arrow is dimmed by lowering its alpha. The color is a struct, so
 				    // it is changed on a copy and reassigned.
-				    float _luminosidad = luminosidad.a = temp_luminosidad;
-				    Color _boton_flecha_derecha_guiTexture_color = boton_flecha_derecha.guiTexture.color = luminosidad;
+				    color.a=luminosidad_boton_pulsado;
+				    boton_flecha_derecha.guiTexture.color=color;
 			    }
 			    else if(this.boton_flecha_izquierda.HitTest(input_position))
 			    {
 	                this.boton_flecha_izquierda_pulsado=true;
-				    temp_luminosidad1=luminosidad_boton_pulsado;
-				    luminosidad2=boton_flecha_izquierda.guiTexture.color;
-				    float _luminosidad2 = luminosidad2.a = temp_luminosidad1;
-				    Color _boton_flecha_izquierda_guiTexture_color = boton_flecha_izquierda.guiTexture.color = luminosidad2;
+				    color=boton_flecha_izquierda.guiTexture.color;
+				    color.a=luminosidad_boton_pulsado;
+				    boton_flecha_izquierda.guiTexture.color=color;
 			    }
 	        }
 	    }
@@ -142,12 +137,9 @@ public class EscenaSeleccionCoche : MonoBehaviour
             else if(this.boton_flecha_derecha_pulsado==true)
             {
                 this.boton_flecha_derecha_pulsado=false;
-				float temp_luminosidad2;
-				Color luminosidad3;
-				temp_luminosidad2=this.luminosidad_boton;
-				luminosidad3=boton_flecha_derecha.guiTexture.color;
-				float _luminosidad3 = luminosidad3.a = temp_luminosidad2;
-				Color _boton_flecha_derecha_guiTexture_color2 = boton_flecha_derecha.guiTexture.color=luminosidad3;
+				color=boton_flecha_derecha.guiTexture.color;
+				color.a=this.luminosidad_boton;
+				boton_flecha_derecha.guiTexture.color=color;
 
 				efecto_sonido_boton.PlayOneShot(this.clip_sonido_boton);
 
@@ -169,12 +161,9 @@ public class EscenaSeleccionCoche : MonoBehaviour
             else if(this.boton_flecha_izquierda_pulsado==true)
             {
                 this.boton_flecha_izquierda_pulsado=false;
-				float temp_luminosidad3;
-				Color luminosidad4;
-				temp_luminosidad3=this.luminosidad_boton;
-				luminosidad4=boton_flecha_izquierda.guiTexture.color;
-				float _luminosidad4 = luminosidad4.a = temp_luminosidad3;
-				Color _boton_flecha_izquierda_guiTexture_color3 = boton_flecha_izquierda.guiTexture.color=luminosidad4;
+				color=boton_flecha_izquierda.guiTexture.color;
+				color.a=this.luminosidad_boton;
+				boton_flecha_izquierda.guiTexture.color=color;
 				efecto_sonido_boton.PlayOneShot(this.clip_sonido_boton);
                 // Wraps from the first car to the last.
                 if(contador_coche==0)
@@ -290,10 +279,9 @@ public class EscenaSeleccionCoche : MonoBehaviour
 			array_modelos_coches[i].SetActive(false);
 			// Every model is reset to height 1 while hidden. Position is a struct, so the modified
 			// copy is reassigned.
-			Vector3 _array_modelos_coches_i_transform_position = array_modelos_coches[i].transform.position;
-			float _y;
-			_array_modelos_coches_i_transform_position.y=_y = 1;
-			Vector3 _array_modelos_coches_i_transform_position1 = array_modelos_coches[i].transform.position=_array_modelos_coches_i_transform_position;
+			Vector3 posicion = array_modelos_coches[i].transform.position;
+			posicion.y = 1;
+			array_modelos_coches[i].transform.position = posicion;
 		}
 		array_modelos_coches[numero_coche].SetActive(true);
 	}

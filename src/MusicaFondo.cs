@@ -14,9 +14,8 @@ public class MusicaFondo : UnityEngine.MonoBehaviour
         // scene counts too. Any newcomer destroys itself, though Destroy only takes effect at the
         // end of the frame.
         UnityEngine.Object.DontDestroyOnLoad(gameObject);
-        UnityEngine.GameObject[] array = null;
-        array = UnityEngine.GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
-        if (array.Length > 1) UnityEngine.Object.Destroy(gameObject);
+        UnityEngine.GameObject[] objetos_musica_fondo = UnityEngine.GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
+        if (objetos_musica_fondo.Length > 1) UnityEngine.Object.Destroy(gameObject);
         // Reuses an existing AudioSource, or adds one if there is none.
         if (!(UnityEngine.AudioSource)GetComponent(typeof(UnityEngine.AudioSource))) sound_source = (UnityEngine.AudioSource)gameObject.AddComponent(typeof(UnityEngine.AudioSource));
         else sound_source = (UnityEngine.AudioSource)GetComponent(typeof(UnityEngine.AudioSource));

@@ -13,23 +13,17 @@ public class ObjetoMiniMap : UnityEngine.MonoBehaviour
         SeguirObjetivo = true;
         // Found once by tag; if no object has the tag, the accesses below throw.
         Target = UnityEngine.GameObject.FindGameObjectWithTag(TagObjetivo);
-        float pos_x = Target.transform.position.x;
         UnityEngine.Vector3 position = transform.position;
-        position.x = pos_x;
-        UnityEngine.Vector3 _tmp0 = position;
-        transform.position = _tmp0;
+        position.x = Target.transform.position.x;
+        transform.position = position;
 
-        float pos_z = Target.transform.position.z;
         UnityEngine.Vector3 position_2 = transform.position;
-        position_2.z = pos_z;
-        UnityEngine.Vector3 _tmp1 = position_2;
-        transform.position = _tmp1;
+        position_2.z = Target.transform.position.z;
+        transform.position = position_2;
 
-        float tarjet_y_euler_angle = Target.transform.eulerAngles.y;
         UnityEngine.Vector3 eulerAngles = transform.eulerAngles;
-        eulerAngles.y = tarjet_y_euler_angle;
-        UnityEngine.Vector3 _tmp2 = eulerAngles;
-        transform.eulerAngles = _tmp2;
+        eulerAngles.y = Target.transform.eulerAngles.y;
+        transform.eulerAngles = eulerAngles;
     }
 
     /// <summary>
@@ -39,23 +33,17 @@ public class ObjetoMiniMap : UnityEngine.MonoBehaviour
     {
         if (SeguirObjetivo)
         {
-            float pos_x = Target.transform.position.x;
             UnityEngine.Vector3 position = transform.position;
-            position.x = pos_x;
-            UnityEngine.Vector3 _tmp0 = position;
-            transform.position = _tmp0;
+            position.x = Target.transform.position.x;
+            transform.position = position;
 
-            float pos_z = Target.transform.position.z;
             UnityEngine.Vector3 position_2 = transform.position;
-            position_2.z = pos_z;
-            UnityEngine.Vector3 _tmp1 = position_2;
-            transform.position = _tmp1;
+            position_2.z = Target.transform.position.z;
+            transform.position = position_2;
 
-            float tarjet_y_euler_angle = Target.transform.eulerAngles.y;
             UnityEngine.Vector3 eulerAngles = transform.eulerAngles;
-            eulerAngles.y = tarjet_y_euler_angle;
-            UnityEngine.Vector3 _tmp2 = eulerAngles;
-            transform.eulerAngles = _tmp2;
+            eulerAngles.y = Target.transform.eulerAngles.y;
+            transform.eulerAngles = eulerAngles;
         }
     }
 }
