@@ -121,7 +121,7 @@ public class EscenaListadoPuntosPruebaDrifting : MonoBehaviour
 		WWW w = new WWW(url,form);
 		yield return w;
 		
-		received_data = (UnityScript.Lang.Array)(System.Array)System.Text.RegularExpressions.Regex.Split(w.text,"</next>");
+		received_data = (UnityScript.Lang.Array)System.Text.RegularExpressions.Regex.Split(w.text,"</next>");
 		NumeroScores = (received_data.length-1)/3;
 	}
 	

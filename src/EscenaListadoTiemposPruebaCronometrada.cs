@@ -73,7 +73,7 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
                 input_position = Input.GetTouch(i).position;
-                if (boton_menu_rankings.HitTest((Vector3)input_position))
+                if (boton_menu_rankings.HitTest(input_position))
                      boton_menu_rankings_pulsado = true;
             }
         if (Input.touchCount == 0 && boton_menu_rankings_pulsado)
@@ -82,8 +82,8 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUILayout.BeginArea(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.15f, (float)Screen.width * 0.9f, (float)Screen.height * 0.6f));
-        posicion_scroll = GUILayout.BeginScrollView(posicion_scroll, new GUILayoutOption[] { GUILayout.Width((float)Screen.width * 0.9f), GUILayout.Height((float)Screen.height * 0.6f) });
+        GUILayout.BeginArea(new Rect(Screen.width * 0.05f, Screen.height * 0.15f, Screen.width * 0.9f, Screen.height * 0.6f));
+        posicion_scroll = GUILayout.BeginScrollView(posicion_scroll, new GUILayoutOption[] { GUILayout.Width(Screen.width * 0.9f), GUILayout.Height(Screen.height * 0.6f) });
         GUILayout.BeginHorizontal(new GUILayoutOption[0]);
         GUI.skin = MiSkinTABLACABECERA;
         GUILayout.Label(TextoJuego.posicion, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
@@ -128,13 +128,13 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
         string address = "http://www.rallyscores.example/Unity3D/HighScoreRally.php";
         WWW www = new WWW(address, form);
         yield return www;
-        received_data = (Array)(System.Array)Regex.Split(www.text, "</next>");
+        received_data = (Array)Regex.Split(www.text, "</next>");
         NumeroScores = (received_data.length - 1) / 3;
     }
 
     public virtual void EstablecerParametrosOnGUI()
     {
-        AnchoFila = (float)Screen.width / 4.7f;
+        AnchoFila = Screen.width / 4.7f;
         MiSkinTABLA.label.margin.top = Screen.width / 100;
         MiSkinTABLA.label.margin.right = Screen.width / 200;
         MiSkinTABLA.label.alignment = TextAnchor.MiddleCenter;

@@ -135,16 +135,16 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
                 input_position = Input.GetTouch(i).position;
-                if (boton_ver_clasificacion.HitTest((Vector3)input_position))
+                if (boton_ver_clasificacion.HitTest(input_position))
                      boton_ver_clasificacion_pulsado = true;
                 else
-                    if (boton_ver_ranking.HitTest((Vector3)input_position))
+                    if (boton_ver_ranking.HitTest(input_position))
                          boton_ver_ranking_pulsado = true;
                 else
-                    if (boton_subir_score.HitTest((Vector3)input_position))
+                    if (boton_subir_score.HitTest(input_position))
                          boton_subir_score_pulsado = true;
                 else
-                    if (boton_continuar_mundial.HitTest((Vector3)input_position) && PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
+                    if (boton_continuar_mundial.HitTest(input_position) && PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
                          boton_continuar_mundial_pulsado = true;
             }
         if (Input.touchCount == 0)
@@ -174,8 +174,8 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUILayout.BeginArea(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.15f, (float)Screen.width * 0.7f, (float)Screen.height * 0.6f));
-        posicion_scroll = GUILayout.BeginScrollView(posicion_scroll, new GUILayoutOption[] { GUILayout.Width((float)Screen.width * 0.9f), GUILayout.Height((float)Screen.height * 0.6f) });
+        GUILayout.BeginArea(new Rect(Screen.width * 0.7f, Screen.height * 0.15f, Screen.width * 0.7f, Screen.height * 0.6f));
+        posicion_scroll = GUILayout.BeginScrollView(posicion_scroll, new GUILayoutOption[] { GUILayout.Width(Screen.width * 0.9f), GUILayout.Height(Screen.height * 0.6f) });
         GUILayout.BeginHorizontal(new GUILayoutOption[0]);
         GUI.skin = mi_skin_tabla_cabecera;
         GUILayout.Label("PILOT", new GUILayoutOption[] { GUILayout.Width(ancho_fila) });
@@ -304,7 +304,7 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
         float f = t;
         int f2 = (int)(f / 60);
         int f3 = (int)(f % 60);
-        int f4 = (int)((double)(f * 100) % 100);
+        int f4 = (int)(f * 100 % 100);
         return string.Format("{0:00}:{1:00}:{2:00}", f2, f3, f4);
     }
 

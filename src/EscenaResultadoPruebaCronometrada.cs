@@ -59,10 +59,10 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
                 input_position = Input.GetTouch(i).position;
-                if (boton_ver_ranking.HitTest((Vector3)input_position))
+                if (boton_ver_ranking.HitTest(input_position))
                      boton_ver_ranking_pulsado = true;
                 else
-                    if (boton_subir_score.HitTest((Vector3)input_position))
+                    if (boton_subir_score.HitTest(input_position))
                      boton_subir_score_pulsado = true;
             }
         if (Input.touchCount == 0)
@@ -116,7 +116,7 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
         float f = VariablesGlobales.tiempo_rally;
         int f2 = (int)(f / 60);
         int f3 = (int)(f % 60);
-        int f4 = (int)((double)(f * 100) % 100);
+        int f4 = (int)(f * 100 % 100);
         texto_tiempo_crono = string.Format("{0:00}:{1:00}:{2:00}", f2, f3, f4);
         guitext_valor_tiempo_crono.text = texto_tiempo_crono;
     }

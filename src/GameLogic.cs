@@ -340,12 +340,12 @@ public class GameLogic : MonoBehaviour
         if (des)
         {
             yield return new WaitForSeconds(0.5f);
-            this.script_camara_exterior.SetTarget((Transform)null);
+            this.script_camara_exterior.SetTarget(null);
         }
         else
         {
             yield return new WaitForSeconds(0.5f);
-            this.script_camara_exterior.SetTarget((Transform)null);
+            this.script_camara_exterior.SetTarget(null);
             this.script_control_coche_player.enabled = false;
             this.player.rigidbody.drag = 4f;
         }

@@ -74,31 +74,31 @@ public class GestionarSalida : MonoBehaviour
         {
             if (this.tiempo_semaforo_1 < Time.time && !this.semaforo_1_desactivado)
             {
-                ((Component)this.semaforo_1).gameObject.SetActive(true);
+                this.semaforo_1.gameObject.SetActive(true);
                 this.semaforo_1_desactivado = true;
             }
 
             if (this.tiempo_semaforo_2 < Time.time && !this.semaforo_2_desactivado)
             {
-                ((Component)this.semaforo_2).gameObject.SetActive(true);
+                this.semaforo_2.gameObject.SetActive(true);
                 this.semaforo_2_desactivado = true;
             }
 
             if (this.tiempo_semaforo_3 < Time.time && !this.semaforo_3_desactivado)
             {
-                ((Component)this.semaforo_3).gameObject.SetActive(true);
+                this.semaforo_3.gameObject.SetActive(true);
                 this.semaforo_3_desactivado = true;
             }
 
             if (this.tiempo_semaforo_4 < Time.time && !this.semaforo_4_desactivado)
             {
-                ((Component)this.semaforo_4).gameObject.gameObject.SetActive(true);
+                this.semaforo_4.gameObject.SetActive(true);
                 this.semaforo_4_desactivado = true;
             }
 
             if (this.tiempo_semaforo_5 < Time.time && !this.semaforo_5_desactivado)
             {
-                ((Component)this.semaforo_5).gameObject.SetActive(true);
+                this.semaforo_5.gameObject.SetActive(true);
                 this.semaforo_5_desactivado = true;
             }
 
@@ -114,11 +114,11 @@ public class GestionarSalida : MonoBehaviour
 
     public virtual void DesactivarSemaforos()
     {
-        ((Component)this.semaforo_1).gameObject.SetActive(false);
-        ((Component)this.semaforo_2).gameObject.SetActive(false);
-        ((Component)this.semaforo_3).gameObject.SetActive(false);
-        ((Component)this.semaforo_4).gameObject.SetActive(false);
-        ((Component)this.semaforo_5).gameObject.SetActive(false);
+        this.semaforo_1.gameObject.SetActive(false);
+        this.semaforo_2.gameObject.SetActive(false);
+        this.semaforo_3.gameObject.SetActive(false);
+        this.semaforo_4.gameObject.SetActive(false);
+        this.semaforo_5.gameObject.SetActive(false);
     }
 
     public virtual void Main()

@@ -11,7 +11,7 @@ public class MiniMap : UnityEngine.MonoBehaviour
         rect_camera.width = UnityEngine.Screen.width * 0.08f;
         rect_camera.height = UnityEngine.Screen.width * 0.08f;
         rect_camera.x = UnityEngine.Screen.width / 2 - rect_camera.width / 2;
-        rect_camera.y = (float)UnityEngine.Screen.height - rect_camera.width * 1.6f;
+        rect_camera.y = UnityEngine.Screen.height - rect_camera.width * 1.6f;
         camara.camera.pixelRect = rect_camera;
         // Orthographic half-height of 150 world units, so about 300 units of track are in view.
         camara.camera.orthographicSize = 150;

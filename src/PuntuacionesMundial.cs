@@ -124,7 +124,7 @@ public class PuntuacionesMundial : MonoBehaviour
 
         // Zeroes the points the player took so no rival gets them too. The player's time goes into
         // slot 0 of the time table.
-        for (int i = 0; i < ((Array)this.array_puntuaciones_a_repartir).Length; i++)
+        for (int i = 0; i < this.array_puntuaciones_a_repartir.Length; i++)
         {
             if (i == num2)
             {
