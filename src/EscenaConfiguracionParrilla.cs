@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -35,7 +34,7 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
         for (int i = 0; i < 11; i++)
         {
             // Keys are 1-based while the array is 0-based. A missing key reads as an empty string.
-            array_nombres_pilotos_ia[i] = UnityEngine.PlayerPrefs.GetString(RuntimeServices.op_Addition("NombrePilotoIA_", i + 1));
+            array_nombres_pilotos_ia[i] = UnityEngine.PlayerPrefs.GetString("NombrePilotoIA_" + (i + 1));
         }
     }
 
@@ -89,9 +88,9 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
                 if (array_nombres_pilotos_ia[i].Length == 0)
                     array_nombres_pilotos_ia[i] = "---";
                 else if (array_nombres_pilotos_ia[i].Length == 1)
-                    array_nombres_pilotos_ia[i] = RuntimeServices.op_Addition(array_nombres_pilotos_ia[i], "--");
+                    array_nombres_pilotos_ia[i] = array_nombres_pilotos_ia[i] + "--";
                 else if (array_nombres_pilotos_ia[i].Length == 2)
-                    array_nombres_pilotos_ia[i] = RuntimeServices.op_Addition(array_nombres_pilotos_ia[i], "-");
+                    array_nombres_pilotos_ia[i] = array_nombres_pilotos_ia[i] + "-";
             }
 
             // Index k is written to key k+1, matching the read in Start.
@@ -120,8 +119,8 @@ public class EscenaConfiguracionParrilla : UnityEngine.MonoBehaviour
 			UnityEngine.GUILayout.BeginHorizontal();
             // Labels read 00 to 09 and then 10, which are zero-based and differ from the 1-based
             // keys.
-            if(i < 10) UnityEngine.GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(TextoJuego.nombre_del_piloto, " - 0"), i), new UnityEngine.GUILayoutOption[] { });
-            else UnityEngine.GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(TextoJuego.nombre_del_piloto, " - "), i.ToString()), new UnityEngine.GUILayoutOption[] { });
+            if(i < 10) UnityEngine.GUILayout.Label(TextoJuego.nombre_del_piloto + " - 0" + i, new UnityEngine.GUILayoutOption[] { });
+            else UnityEngine.GUILayout.Label(TextoJuego.nombre_del_piloto + " - " + i.ToString(), new UnityEngine.GUILayoutOption[] { });
             // Input is capped at 10 characters.
             array_nombres_pilotos_ia[i] = UnityEngine.GUILayout.TextField(array_nombres_pilotos_ia[i], 10, new UnityEngine.GUILayoutOption[] { UnityEngine.GUILayout.Width(UnityEngine.Screen.width * 0.3f), UnityEngine.GUILayout.Height(UnityEngine.Screen.width * 0.03f) });
             UnityEngine.GUILayout.EndHorizontal();

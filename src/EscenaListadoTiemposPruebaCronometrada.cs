@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -94,26 +93,14 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
         GUI.skin = MiSkinTABLA;
         for (int i = 0; i < NumeroScores; i++)
         {
-            int num = i * 3;
-            int num2 = num + 1;
-            int num3 = num2 + 1;
-            object obj = received_data[num];
-            if (!(obj is string))
-                obj = RuntimeServices.Coerce(obj, typeof(string));
-            string text = (string)obj;
-            object obj2 = received_data[num2];
-            if (!(obj2 is string))
-                obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-            string text2 = (string)obj2;
-            object obj3 = received_data[num3];
-            if (!(obj3 is string))
-                obj3 = RuntimeServices.Coerce(obj3, typeof(string));
-            string text3 = (string)obj3;
+            string nombre = (string)received_data[i * 3];
+            string tiempo = (string)received_data[i * 3 + 1];
+            string coche = (string)received_data[i * 3 + 2];
             GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            GUILayout.Label(RuntimeServices.op_Addition(string.Empty, i + 1), new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
-            GUILayout.Label(text, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
-            GUILayout.Label(text2, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
-            GUILayout.Label(text3, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
+            GUILayout.Label("" + (i + 1), new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
+            GUILayout.Label(nombre, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
+            GUILayout.Label(tiempo, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
+            GUILayout.Label(coche, new GUILayoutOption[] { GUILayout.Width(AnchoFila) });
             GUILayout.EndHorizontal();
         }
         GUILayout.EndScrollView();

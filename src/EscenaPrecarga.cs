@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Loading screen shown before a track. In the rally modes it loads on its own, otherwise it shows

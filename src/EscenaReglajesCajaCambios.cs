@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Gearbox screen: each of six gears has a top speed set with a slider, saved to PlayerPrefs as
@@ -106,38 +105,38 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		GUILayout.BeginArea(new Rect(pos_x_area, pos_y_area, ancho_area, alto_area));
 		GUILayout.BeginVertical();
 		GUILayout.BeginHorizontal();
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 1")  );
+		GUILayout.Label(TextoJuego.marcha+" 1"  );
 		// array_reglajes holds min/max pairs per gear: gear n uses indices 2(n-1) and 2(n-1)+1, so
 		// the array needs 12 entries.
 		this.array_velocidad_maxima_marchas[0]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[0], this.array_reglajes[0], this.array_reglajes[1]);
 		// Speed is shown truncated, so 119.8 appears as 119 Km/h while the stored float keeps its
 		// fraction.
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[0]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[0]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 2")  );
+		GUILayout.Label(TextoJuego.marcha+" 2"  );
 		this.array_velocidad_maxima_marchas[1]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[1], this.array_reglajes[2], this.array_reglajes[3]);
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[1]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[1]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 3")  );
+		GUILayout.Label(TextoJuego.marcha+" 3"  );
 		this.array_velocidad_maxima_marchas[2]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[2], this.array_reglajes[4], this.array_reglajes[5]);
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[2]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[2]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 4")  );
+		GUILayout.Label(TextoJuego.marcha+" 4"  );
 		this.array_velocidad_maxima_marchas[3]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[3], this.array_reglajes[6], this.array_reglajes[7]);
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[3]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[3]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();		
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 5")  );
+		GUILayout.Label(TextoJuego.marcha+" 5"  );
 		this.array_velocidad_maxima_marchas[4]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[4], this.array_reglajes[8], this.array_reglajes[9]);
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[4]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[4]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();	
-		GUILayout.Label(RuntimeServices.op_Addition(TextoJuego.marcha," 6")  );
+		GUILayout.Label(TextoJuego.marcha+" 6"  );
 		this.array_velocidad_maxima_marchas[5]=GUILayout.HorizontalSlider(this.array_velocidad_maxima_marchas[5], this.array_reglajes[10], this.array_reglajes[11]);
-		GUILayout.Label( RuntimeServices.op_Addition(Mathf.FloorToInt(this.array_velocidad_maxima_marchas[5]).ToString(), " Km/h")  );
+		GUILayout.Label( Mathf.FloorToInt(this.array_velocidad_maxima_marchas[5]).ToString()+" Km/h"  );
 		GUILayout.EndHorizontal();
 		
 		mi_skin.label.normal.textColor=Color.white;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -116,7 +115,7 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
             for (int i = 0; i < 12; i++)
                 array_puntos_totales[i] = array_puntuaciones_totales[i];
             array_puntos_totales.Sort();
-            if (RuntimeServices.EqualityOperator(array_puntos_totales[11], array_puntuaciones_totales[0]))
+            if ((int)array_puntos_totales[11] == array_puntuaciones_totales[0])
                 PlayerPrefs.SetInt("CampeonatosGanados", PlayerPrefs.GetInt("CampeonatosGanados") + 1);
         }
         array_pilotos = (string[])new Array(new object[] { PlayerPrefs.GetString("NombrePiloto", string.Empty), PlayerPrefs.GetString("NombrePilotoIA_1", "NITRO"), PlayerPrefs.GetString("NombrePilotoIA_2", "TURBO"), PlayerPrefs.GetString("NombrePilotoIA_3", "XXX"), PlayerPrefs.GetString("NombrePilotoIA_4", "TORQUE"), PlayerPrefs.GetString("NombrePilotoIA_5", "JASON"), PlayerPrefs.GetString("NombrePilotoIA_6", "CLINT"), PlayerPrefs.GetString("NombrePilotoIA_7", "MARCUS"), PlayerPrefs.GetString("NombrePilotoIA_8", "MAC"), PlayerPrefs.GetString("NombrePilotoIA_9", "MELLOW"), PlayerPrefs.GetString("NombrePilotoIA_10", "BRUCE"), PlayerPrefs.GetString("NombrePilotoIA_11", "DONOBAN") }).ToBuiltin(typeof(string));

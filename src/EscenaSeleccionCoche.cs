@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Car chooser. The arrows cycle through the models, and start race is accepted only for an
@@ -73,7 +72,7 @@ public class EscenaSeleccionCoche : MonoBehaviour
 		AjustarGUI();
 
 		efecto_sonido_boton=(AudioSource) GetComponent(typeof(AudioSource));
-		texto_experiencia.text=RuntimeServices.op_Addition(TextoJuego.experiencia + " ", experiencia.ToString());
+		texto_experiencia.text=TextoJuego.experiencia + " " + experiencia.ToString();
 		// The first car is shown at start, matching contador_coche's initial 0. MostrarModeloCoche
 		// is not called, so the scene must start with the first model active.
 		EstablecerBarritasNiveles(0);

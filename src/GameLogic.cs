@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -291,7 +290,7 @@ public class GameLogic : MonoBehaviour
         {
             this.StartCoroutine_Auto(this.DesacoplarControlVehiculo(false));
             VariablesGlobales.tiempo_rally = this.script_cronometro.TiempoCronoNumerico();
-            this.script_informacion_gui_carrera.MostrarNuevoMensaje(RuntimeServices.op_Addition("Final Rally: ", this.script_cronometro.TiempoCronoTextoExacto()), 2f);
+            this.script_informacion_gui_carrera.MostrarNuevoMensaje("Final Rally: " + this.script_cronometro.TiempoCronoTextoExacto(), 2f);
             this.script_puntuaciones_mundial.EstablecerPuntuaciones();
             yield return new WaitForSeconds(5f);
             VariablesGlobales.reproducir_musica = true;
@@ -315,7 +314,7 @@ public class GameLogic : MonoBehaviour
         {
             this.StartCoroutine_Auto(this.DesacoplarControlVehiculo(false));
             VariablesGlobales.tiempo_rally = this.script_cronometro.TiempoCronoNumerico();
-            this.script_informacion_gui_carrera.MostrarNuevoMensaje(RuntimeServices.op_Addition("Final Crono: ", this.script_cronometro.TiempoCronoTextoExacto()), 2f);
+            this.script_informacion_gui_carrera.MostrarNuevoMensaje("Final Crono: " + this.script_cronometro.TiempoCronoTextoExacto(), 2f);
             yield return new WaitForSeconds(5f);
             VariablesGlobales.reproducir_musica = true;
             Application.LoadLevel("ESCENA_RESULTADO_PRUEBA_CRONOMETRADA");
@@ -323,7 +322,7 @@ public class GameLogic : MonoBehaviour
         else if (VariablesGlobales.modo_juego == "RALLY_DRIFT")
         {
             VariablesGlobales.tiempo_rally = this.script_cronometro.TiempoCronoNumerico();
-            this.script_informacion_gui_carrera.MostrarNuevoMensaje(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Final Drift: ", this.script_cronometro.TiempoCronoTextoExacto()), "\nPoints Drift: "), (object)VariablesGlobales.puntuacion_drifting), 2f);
+            this.script_informacion_gui_carrera.MostrarNuevoMensaje("Final Drift: " + this.script_cronometro.TiempoCronoTextoExacto() + "\nPoints Drift: " + VariablesGlobales.puntuacion_drifting, 2f);
             this.script_modo_drifting.DesactivarGUITextDrifting();
             yield return new WaitForSeconds(5f);
             VariablesGlobales.reproducir_musica = true;

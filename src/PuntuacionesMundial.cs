@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -40,7 +39,7 @@ public class PuntuacionesMundial : MonoBehaviour
         if (VariablesGlobales.tiempo_rally <= num3)
         {
             VariablesGlobales.posicion_player_ultima_carrera = 1;
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 25);
+            PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 25);
             num2 = 0;
         }
         else
@@ -48,7 +47,7 @@ public class PuntuacionesMundial : MonoBehaviour
             if (VariablesGlobales.tiempo_rally > num3 && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 2f)
             {
                 VariablesGlobales.posicion_player_ultima_carrera = 2;
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 18);
+                PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 18);
                 num2 = 1;
             }
             else
@@ -56,7 +55,7 @@ public class PuntuacionesMundial : MonoBehaviour
                 if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 2f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 3f)
                 {
                     VariablesGlobales.posicion_player_ultima_carrera = 3;
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 15);
+                    PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 15);
                     num2 = 2;
                 }
                 else
@@ -64,7 +63,7 @@ public class PuntuacionesMundial : MonoBehaviour
                     if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 3f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 4f)
                     {
                         VariablesGlobales.posicion_player_ultima_carrera = 4;
-                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 10);
+                        PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 10);
                         num2 = 3;
                     }
                     else
@@ -72,7 +71,7 @@ public class PuntuacionesMundial : MonoBehaviour
                         if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 4f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 5f)
                         {
                             VariablesGlobales.posicion_player_ultima_carrera = 5;
-                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 8);
+                            PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 8);
                             num2 = 4;
                         }
                         else
@@ -80,7 +79,7 @@ public class PuntuacionesMundial : MonoBehaviour
                             if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 5f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 6f)
                             {
                                 VariablesGlobales.posicion_player_ultima_carrera = 6;
-                                PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 6);
+                                PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 6);
                                 num2 = 5;
                             }
                             else
@@ -88,7 +87,7 @@ public class PuntuacionesMundial : MonoBehaviour
                                 if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 6f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 7f)
                                 {
                                     VariablesGlobales.posicion_player_ultima_carrera = 7;
-                                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 4);
+                                    PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 4);
                                     num2 = 6;
                                 }
                                 else
@@ -96,7 +95,7 @@ public class PuntuacionesMundial : MonoBehaviour
                                     if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 7f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 8f)
                                     {
                                         VariablesGlobales.posicion_player_ultima_carrera = 8;
-                                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 2);
+                                        PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 2);
                                         num2 = 7;
                                     }
                                     else
@@ -104,13 +103,13 @@ public class PuntuacionesMundial : MonoBehaviour
                                         if (VariablesGlobales.tiempo_rally > VariablesGlobales.tiempos_primeros_puestos[num] + 8f && VariablesGlobales.tiempo_rally <= VariablesGlobales.tiempos_primeros_puestos[num] + 9f)
                                         {
                                             VariablesGlobales.posicion_player_ultima_carrera = 9;
-                                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 1);
+                                            PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 1);
                                             num2 = 8;
                                         }
                                         else
                                         {
                                             VariablesGlobales.posicion_player_ultima_carrera = 10;
-                                            PlayerPrefs.SetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", num), 0);
+                                            PlayerPrefs.SetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + num, 0);
                                             num2 = 9;
                                         }
                                     }
@@ -137,7 +136,7 @@ public class PuntuacionesMundial : MonoBehaviour
         this.DesordenarArrayPuntuaciones();
         for (int j = 1; j < 12; j++)
         {
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PUNTUACION_PLAYER_", j), "_CIRCUITO_"), num), this.array_puntuaciones_a_repartir[j - 1]);
+            PlayerPrefs.SetInt("PUNTUACION_PLAYER_" + j + "_CIRCUITO_" + num, this.array_puntuaciones_a_repartir[j - 1]);
             // Each rival's time is drawn from the band in which the player's time earns the same
             // points (the winner's at or under the win threshold), so the times, the player's
             // included, sort in the same order as the points. Zero-point rivals fall in leader+10
@@ -212,7 +211,7 @@ public class PuntuacionesMundial : MonoBehaviour
         }
 
         // Adds only the player's points for this circuit to the running championship total.
-        PlayerPrefs.SetInt("PuntosTotalesGlobales", PlayerPrefs.GetInt("PuntosTotalesGlobales") + PlayerPrefs.GetInt(RuntimeServices.op_Addition("PUNTUACION_PLAYER_0_CIRCUITO_", PlayerPrefs.GetInt("CircuitoActualMundial"))));
+        PlayerPrefs.SetInt("PuntosTotalesGlobales", PlayerPrefs.GetInt("PuntosTotalesGlobales") + PlayerPrefs.GetInt("PUNTUACION_PLAYER_0_CIRCUITO_" + PlayerPrefs.GetInt("CircuitoActualMundial")));
     }
 
     /// <summary>
