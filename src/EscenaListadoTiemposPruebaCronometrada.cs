@@ -48,7 +48,7 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
 
     public virtual void Start()
     {
-        StartCoroutine_Auto(show_highscore(VariablesGlobales.GetCircuitoTextoBBDD()));
+        StartCoroutine(show_highscore(VariablesGlobales.GetCircuitoTextoBBDD()));
     }
 
     public virtual void Update()
@@ -76,7 +76,7 @@ public class EscenaListadoTiemposPruebaCronometrada : MonoBehaviour
                      boton_menu_rankings_pulsado = true;
             }
         if (Input.touchCount == 0 && boton_menu_rankings_pulsado)
-            StartCoroutine_Auto(CargarEscena("ESCENA_SELECCION_RANKING_PRUEBA_CRONOMETRADA"));
+            StartCoroutine(CargarEscena("ESCENA_SELECCION_RANKING_PRUEBA_CRONOMETRADA"));
     }
 
     public virtual void OnGUI()

@@ -148,15 +148,15 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
             }
         if (Input.touchCount == 0)
             if (boton_ver_clasificacion_pulsado)
-                StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));
+                StartCoroutine(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));
             else
                 if (boton_ver_ranking_pulsado)
-                    StartCoroutine_Auto(CargarEscena("ESCENA_LISTADO_TIEMPOS_PRUEBA_CRONOMETRADA"));
+                    StartCoroutine(CargarEscena("ESCENA_LISTADO_TIEMPOS_PRUEBA_CRONOMETRADA"));
             else
                 if (boton_subir_score_pulsado)
                 {
                     boton_subir_score_pulsado = false;
-                    StartCoroutine_Auto(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_etapa_mundial, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
+                    StartCoroutine(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), texto_tiempo_etapa_mundial, VariablesGlobales.GetCircuitoTextoBBDD(), VariablesGlobales.nombre_coche_seleccionado[VariablesGlobales.coche_seleccionado]));
                     boton_subir_score.gameObject.SetActive(false);
                     guitext_boton_subir_score.gameObject.SetActive(false);
                     Rect inset_boton_subir_score = boton_subir_score.guiTexture.pixelInset;
@@ -167,7 +167,7 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
                 if (boton_continuar_mundial_pulsado)
                 {
                     VariablesGlobales.modo_juego = "RALLY_WC";
-                    StartCoroutine_Auto(CargarEscena("ESCENA_SELECCION_COCHE"));
+                    StartCoroutine(CargarEscena("ESCENA_SELECCION_COCHE"));
                 }
     }
 

@@ -227,7 +227,7 @@ public class GameLogic : MonoBehaviour
             // new coroutine would start every frame while the counter stays at 9.
             if (GameLogic.variable_contador == 9 && !this.final_carrera)
             {
-                this.StartCoroutine_Auto(this.FinalCarrera(false));
+                this.StartCoroutine(this.FinalCarrera(false));
             }
         }
         else
@@ -245,7 +245,7 @@ public class GameLogic : MonoBehaviour
 
             if (GameLogic.variable_contador == 1 && !this.final_carrera)
             {
-                this.StartCoroutine_Auto(this.FinalCarrera(false));
+                this.StartCoroutine(this.FinalCarrera(false));
             }
         }
     }
@@ -281,14 +281,14 @@ public class GameLogic : MonoBehaviour
         this.final_carrera = true;
         if (descalificado)
         {
-            this.StartCoroutine_Auto(this.DesacoplarControlVehiculo(true));
+            this.StartCoroutine(this.DesacoplarControlVehiculo(true));
             this.script_informacion_gui_carrera.MostrarNuevoMensaje(TextoJuego.descalificado_1, 2f);
             yield return new WaitForSeconds(4f);
             Application.LoadLevel("MENU_PRINCIPAL");
         }
         else if (VariablesGlobales.modo_juego == "RALLY_WC")
         {
-            this.StartCoroutine_Auto(this.DesacoplarControlVehiculo(false));
+            this.StartCoroutine(this.DesacoplarControlVehiculo(false));
             VariablesGlobales.tiempo_rally = this.script_cronometro.TiempoCronoNumerico();
             this.script_informacion_gui_carrera.MostrarNuevoMensaje("Final Rally: " + this.script_cronometro.TiempoCronoTextoExacto(), 2f);
             this.script_puntuaciones_mundial.EstablecerPuntuaciones();
@@ -312,7 +312,7 @@ public class GameLogic : MonoBehaviour
         }
         else if (VariablesGlobales.modo_juego == "RALLY_CRONO")
         {
-            this.StartCoroutine_Auto(this.DesacoplarControlVehiculo(false));
+            this.StartCoroutine(this.DesacoplarControlVehiculo(false));
             VariablesGlobales.tiempo_rally = this.script_cronometro.TiempoCronoNumerico();
             this.script_informacion_gui_carrera.MostrarNuevoMensaje("Final Crono: " + this.script_cronometro.TiempoCronoTextoExacto(), 2f);
             yield return new WaitForSeconds(5f);

@@ -9,7 +9,7 @@ public class MusicaEscena : UnityEngine.MonoBehaviour
     public MusicaEscena() {}
     public virtual void Start()
     {
-        StartCoroutine_Auto(IniciarAudio());
+        StartCoroutine(IniciarAudio());
     }
 
     public virtual IEnumerator IniciarAudio()

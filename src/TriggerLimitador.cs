@@ -12,6 +12,6 @@ public class TriggerLimitador : UnityEngine.MonoBehaviour
     {
         // Any collider that enters ends the race, but only once, because the race-over flag is
         // checked first.
-        if (!script_gamelogic.GetFinalCarrera()) StartCoroutine_Auto(script_gamelogic.FinalCarrera(true));
+        if (!script_gamelogic.GetFinalCarrera()) StartCoroutine(script_gamelogic.FinalCarrera(true));
     }
 }

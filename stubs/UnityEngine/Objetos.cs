@@ -167,7 +167,6 @@ namespace UnityEngine
         internal bool despierto;
 
         public Coroutine StartCoroutine(IEnumerator rutina) { return MotorJuego.IniciarCorrutina(this, rutina); }
-        public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
         public void StopAllCoroutines() { MotorJuego.PararCorrutinas(this); }
     }
 
