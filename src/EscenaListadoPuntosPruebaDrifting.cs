@@ -90,17 +90,14 @@ public class EscenaListadoPuntosPruebaDrifting : MonoBehaviour
 	
 		for(int i=0;i<NumeroScores;i++)
 		{
-			int Num1 = i*3;
-			int Num2 = Num1+1;
-			int Num3 = Num2+1;
-			string TextoFila = received_data[Num1] as string;
-			string TextoFila2 = received_data[Num2] as string;
-			string TextoFila3 = received_data[Num3] as string;
+			string nombre = received_data[i*3] as string;
+			string puntos = received_data[i*3+1] as string;
+			string coche = received_data[i*3+2] as string;
 			GUILayout.BeginHorizontal();
 			GUILayout.Label(""+(i+1), GUILayout.Width(AnchoFila));
-			GUILayout.Label("" + TextoFila, GUILayout.Width(AnchoFila));
-			GUILayout.Label("" + TextoFila2, GUILayout.Width(AnchoFila));
-			GUILayout.Label("" + TextoFila3, GUILayout.Width(AnchoFila));
+			GUILayout.Label("" + nombre, GUILayout.Width(AnchoFila));
+			GUILayout.Label("" + puntos, GUILayout.Width(AnchoFila));
+			GUILayout.Label("" + coche, GUILayout.Width(AnchoFila));
 			GUILayout.EndHorizontal();
 		}	
 		

@@ -288,23 +288,22 @@ public class EscenaResultadoEtapaMundialRally : MonoBehaviour
 
     public virtual void CalcularPuntuacionTotal()
     {
-        string empty = string.Empty;
+        string clave = string.Empty;
         for (int i = 0; i < 12; i++)
             for (int j = 0; j < 24; j++)
             {
-                empty = "PUNTUACION_PLAYER_" + i + "_CIRCUITO_" + j;
-                matriz_puntuaciones[i, j] = PlayerPrefs.GetInt(empty);
+                clave = "PUNTUACION_PLAYER_" + i + "_CIRCUITO_" + j;
+                matriz_puntuaciones[i, j] = PlayerPrefs.GetInt(clave);
                 array_puntuaciones_totales[i] = array_puntuaciones_totales[i] + matriz_puntuaciones[i, j];
             }
     }
 
     public virtual string FormatearTiempo(float t)
     {
-        float f = t;
-        int f2 = (int)(f / 60);
-        int f3 = (int)(f % 60);
-        int f4 = (int)(f * 100 % 100);
-        return string.Format("{0:00}:{1:00}:{2:00}", f2, f3, f4);
+        int minutos = (int)(t / 60);
+        int segundos = (int)(t % 60);
+        int centseg = (int)(t * 100 % 100);
+        return string.Format("{0:00}:{1:00}:{2:00}", minutos, segundos, centseg);
     }
 
     public virtual System.Collections.IEnumerator CargarEscena(string escena)

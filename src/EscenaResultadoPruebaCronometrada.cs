@@ -113,11 +113,11 @@ public class EscenaResultadoPruebaCronometrada : MonoBehaviour
 
     public virtual void FormatearTiempo()
     {
-        float f = VariablesGlobales.tiempo_rally;
-        int f2 = (int)(f / 60);
-        int f3 = (int)(f % 60);
-        int f4 = (int)(f * 100 % 100);
-        texto_tiempo_crono = string.Format("{0:00}:{1:00}:{2:00}", f2, f3, f4);
+        float tiempo = VariablesGlobales.tiempo_rally;
+        int minutos = (int)(tiempo / 60);
+        int segundos = (int)(tiempo % 60);
+        int centseg = (int)(tiempo * 100 % 100);
+        texto_tiempo_crono = string.Format("{0:00}:{1:00}:{2:00}", minutos, segundos, centseg);
         guitext_valor_tiempo_crono.text = texto_tiempo_crono;
     }
 

@@ -29,7 +29,7 @@ public class GameLogic : MonoBehaviour
     /// it because a static keeps its value across scene loads.
     /// </summary>
     [NonSerialized]
-    public static int variable_contador;
+    public static int contador_posicionadores;
 
     private bool final_carrera;
 
@@ -105,7 +105,7 @@ public class GameLogic : MonoBehaviour
         this.script_camara_exterior = (CamaraCarSmooth)GameObject.Find("CamaraExterior").GetComponent(typeof(CamaraCarSmooth));
         this.script_puntuaciones_mundial = (PuntuacionesMundial)this.GetComponent(typeof(PuntuacionesMundial));
         VariablesGlobales.reproducir_musica = false;
-        GameLogic.variable_contador = 0;
+        GameLogic.contador_posicionadores = 0;
         VariablesGlobales.tiempo_rally = 1000f;
         VariablesGlobales.puntuacion_drifting = 0;
     }
@@ -207,13 +207,13 @@ public class GameLogic : MonoBehaviour
             }
 
             // Counter 0–2 is lap 1, 3–5 is lap 2, and 6 or more is lap 3.
-            if (GameLogic.variable_contador < 3)
+            if (GameLogic.contador_posicionadores < 3)
             {
                 this.lap = 1;
             }
             else
             {
-                if (GameLogic.variable_contador >= 3 && GameLogic.variable_contador < 6)
+                if (GameLogic.contador_posicionadores >= 3 && GameLogic.contador_posicionadores < 6)
                 {
                     this.lap = 2;
                 }
@@ -225,7 +225,7 @@ public class GameLogic : MonoBehaviour
 
             // The final_carrera check matters because FinalCarrera sets it at once. Without it, a
             // new coroutine would start every frame while the counter stays at 9.
-            if (GameLogic.variable_contador == 9 && !this.final_carrera)
+            if (GameLogic.contador_posicionadores == 9 && !this.final_carrera)
             {
                 this.StartCoroutine(this.FinalCarrera(false));
             }
@@ -243,7 +243,7 @@ public class GameLogic : MonoBehaviour
                 this.script_cronometro.Cronometro();
             }
 
-            if (GameLogic.variable_contador == 1 && !this.final_carrera)
+            if (GameLogic.contador_posicionadores == 1 && !this.final_carrera)
             {
                 this.StartCoroutine(this.FinalCarrera(false));
             }
@@ -257,18 +257,15 @@ public class GameLogic : MonoBehaviour
     public virtual int SumaRetardada(int valor)
     {
         this.tiempo_suma += Time.deltaTime;
-        int result;
         if (this.tiempo_suma > 0.1f)
         {
             this.tiempo_suma = 0;
-            result = valor;
+            return valor;
         }
         else
         {
-            result = 0;
+            return 0;
         }
-
-        return result;
     }
 
     /// <summary>
@@ -331,12 +328,12 @@ public class GameLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits half a second, then detaches the chase camera. When des is false it also turns off
-    /// player input and raises drag to 4 so the car slows to a stop by itself.
+    /// Waits half a second, then detaches the chase camera. When descalificado is false it also
+    /// turns off player input and raises drag to 4 so the car slows to a stop by itself.
     /// </summary>
-    public virtual System.Collections.IEnumerator DesacoplarControlVehiculo(bool des)
+    public virtual System.Collections.IEnumerator DesacoplarControlVehiculo(bool descalificado)
     {
-        if (des)
+        if (descalificado)
         {
             yield return new WaitForSeconds(0.5f);
             this.script_camara_exterior.SetTarget(null);

@@ -21,12 +21,12 @@ public class Posicionador : UnityEngine.MonoBehaviour
             {
                 // Only the player advances the shared counter, while other cars just switch the
                 // checkpoint off.
-                GameLogic.variable_contador = GameLogic.variable_contador + 1;
+                GameLogic.contador_posicionadores = GameLogic.contador_posicionadores + 1;
                 if(VariablesGlobales.modo_juego == "RALLY_DRIFT")
                 {
                     // Stops chaining after the counter reaches 9, so no activation goes past the
                     // ninth.
-                    if (GameLogic.variable_contador < 9)
+                    if (GameLogic.contador_posicionadores < 9)
                     {
                         script_gestion_posicionadores.ActivarSiguientePosicionador();
                     }
