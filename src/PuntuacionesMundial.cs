@@ -222,7 +222,7 @@ public class PuntuacionesMundial : MonoBehaviour
     {
         for (int i = this.array_puntuaciones_a_repartir.Length - 1; i > 1; i--)
         {
-            int indice_aleatorio = UnityEngine.Random.Range(0, 11);
+            int indice_aleatorio = UnityEngine.Random.Range(0, this.array_puntuaciones_a_repartir.Length);
             int puntuacion_intercambio = this.array_puntuaciones_a_repartir[i];
             this.array_puntuaciones_a_repartir[i] = this.array_puntuaciones_a_repartir[indice_aleatorio];
             this.array_puntuaciones_a_repartir[indice_aleatorio] = puntuacion_intercambio;
