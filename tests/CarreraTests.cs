@@ -1,4 +1,4 @@
-// Jobs 10 to 16 of DESIGN section 6: from car selection to the end of a stage, run as the host runs them.
+// From car selection to the end of a stage, run as the host runs them.
 using System.Linq;
 using UnityEngine;
 using Xunit;

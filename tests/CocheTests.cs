@@ -27,7 +27,7 @@ public class CocheTests : Juego
         return Texto("hud_marchas");
     }
 
-    // (a) Gears and revs.
+    // Gears and revs.
 
     [Fact]
     public void LaMarchaEsLaPrimeraCuyaVelocidadMaximaNoSeSuperaConLosValoresDeRally()
@@ -64,7 +64,7 @@ public class CocheTests : Juego
         Assert.Equal(6000f, rpm.GetRpm());
     }
 
-    // (b) What each scheme's buttons do.
+    // What each scheme's buttons do.
 
     [Fact]
     public void Botones0AceleraFrenaYGiraConSusBotones()
@@ -115,7 +115,7 @@ public class CocheTests : Juego
         Assert.All(Delanteras(), r => Assert.True(r.steerAngle > 0));
     }
 
-    // (c) Handbrake and throttle cut.
+    // Handbrake and throttle cut.
 
     [Fact]
     public void FrenoDeManoFrenaLasTraserasEnDrifting()
@@ -151,7 +151,7 @@ public class CocheTests : Juego
         Assert.All(Ruedas(), r => Assert.Equal(0, r.motorTorque));
     }
 
-    // (d) Friction curves per surface and while drifting.
+    // Friction curves per surface and while drifting.
 
     private static void Suelo(string tag)
     {
@@ -198,7 +198,7 @@ public class CocheTests : Juego
         Assert.All(Traseras(), r => Assert.Equal(lateral, r.sidewaysFriction.stiffness));
     }
 
-    // (e) The torque cut after a drift.
+    // The torque cut after a drift.
 
     [Fact]
     public void SalidaDeDriftingReduceElParALaMitadYLoDevuelveUnaSolaVez()
@@ -218,7 +218,7 @@ public class CocheTests : Juego
         Assert.Equal(par, parametros.GetEngineTorque());
     }
 
-    // (f) Wrong way on the waypoints.
+    // Wrong way on the waypoints.
 
     private static ConexionPuntoMuro Punto(float x, float z, ConexionPuntoMuro next)
     {
@@ -245,7 +245,7 @@ public class CocheTests : Juego
         Assert.False(sentido.GetCocheSentidoContrario());
     }
 
-    // (g) Car materials: the chosen design on the body and wings.
+    // Car materials: the chosen design on the body and wings.
 
     private static GameObject Pieza(string nombre, Transform padre)
     {

@@ -1,4 +1,4 @@
-// Jobs 17 to 22: the result screens with their upload, the standings, the delete-data alert, the
+// The result screens with their upload, the standings, the delete-data alert, the
 // online rankings, the achievements and the hardware keys.
 using System.Collections.Generic;
 using System.Linq;
